@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Keeps inactive copies of each prefab, matched by name, under one container object.
+/// </summary>
+public class ObjectPoolNew : MonoBehaviour
+{
+	public static ObjectPoolNew instance;
+
+	public int defaultBufferAmount = 3;
+
+	public GameObject[] objectPrefabs;
+
+	public List<GameObject>[] pooledObjects;
+
+	public int[] amountToBuffer;
+
+	protected GameObject containerObject;
+
+	private void Awake()
+	{
+		// The last pool to wake up becomes the static instance.
+		ObjectPoolNew.instance = this;
+		this.containerObject = new GameObject("ObjectPool");
+		this.pooledObjects = new List<GameObject>[this.objectPrefabs.Length];
+		int num = 0;
+		foreach (GameObject gameObject in this.objectPrefabs)
+		{
+			this.pooledObjects[num] = new List<GameObject>();
+			int num2;
+			// A prefab with no matching amountToBuffer entry gets defaultBufferAmount copies, so
+			// three by default.
+			if (num < this.amountToBuffer.Length)
+			{
+				num2 = this.amountToBuffer[num];
+			}
+			else
+			{
+				num2 = this.defaultBufferAmount;
+			}
+			for (int j = 0; j < num2; j++)
+			{
+				GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
+				// Copies take the prefab name because PoolObject and GetObjectForType match by
+				// name, and Instantiate appends "(Clone)".
+				gameObject2.name = gameObject.name;
+				this.PoolObject(gameObject2);
+			}
+			num++;
+		}
+	}
+
+	/// <summary>
+	/// Returns a pooled copy placed at position, or a new instance if onlyPooled is false,
+	/// otherwise null.
+	/// </summary>
+	public GameObject GetObjectForType(string objectType, bool onlyPooled, Vector3 position)
+	{
+		for (int i = 0; i < this.objectPrefabs.Length; i++)
+		{
+			GameObject gameObject = this.objectPrefabs[i];
+			if (gameObject.name == objectType)
+			{
+				if (this.pooledObjects[i].Count > 0)
+				{
+					GameObject gameObject2 = this.pooledObjects[i][0];
+					this.pooledObjects[i].RemoveAt(0);
+					gameObject2.transform.parent = null;
+					gameObject2.transform.position = position;
+					gameObject2.SetActive(true);
+					return gameObject2;
+				}
+				if (!onlyPooled)
+				{
+					Debug.Log("Not Pooled.......");
+					// The fresh instance keeps the "(Clone)" name, so PoolObject will not take it
+					// back later, and position is not applied to it.
+					return UnityEngine.Object.Instantiate(this.objectPrefabs[i]) as GameObject;
+				}
+				break;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// An object whose name matches no prefab is left as it is: it stays active and is not pooled.
+	/// </summary>
+	public void PoolObject(GameObject obj)
+	{
+		for (int i = 0; i < this.objectPrefabs.Length; i++)
+		{
+			if (this.objectPrefabs[i].name == obj.name)
+			{
+				obj.SetActive(false);
+				obj.transform.parent = this.containerObject.transform;
+				this.pooledObjects[i].Add(obj);
+				return;
+			}
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class OutOfCash : MonoBehaviour {
+
+	public UILabel MessageLabel;
+	public TweenScale tweenScale;
+	public TweenRotation tweenrootation;
+
+	void OnEnable(){
+		tweenScale.Play ();
+		tweenrootation.Play ();
+		MessageLabel.text = "[b]YOU DON't Have \n Enough[/b]";
+	}
+
+	/// <summary>
+	/// Plays both tweens started in OnEnable in reverse to hide the popup.
+	/// </summary>
+	public void  playHideAnimation() {
+		tweenScale.PlayReverse ();
+		tweenrootation.PlayReverse ();
+	}
+}
