@@ -34,7 +34,7 @@ public class BuyGunConfirm : MonoBehaviour
 			this.boostSprite.MakePixelPerfect();
 			// A locked gun offers purchase and any other state offers an upgrade; without
 			// messageLabel the text and icon are left as they are.
-			if (this.messageLabel && playerGunSerialized.gunState == PlayerDataController.GUN_STATE.LOCK)
+			if (this.messageLabel && playerGunSerialized.gunState == PlayerDataController.GUN_STATE.LOCKED)
 			{
 				if (this.weaponManager.playerItem.isBuyByCash)
 				{

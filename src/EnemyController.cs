@@ -60,7 +60,7 @@ public class EnemyController : MonoBehaviour {
 		[HideInInspector]
 		public float quaterlyHealth;
 		[HideInInspector]
-		public EnemyHealthManager health;
+		public EnemyHealth health;
 		[HideInInspector]
 		public float quaterlyHealthFactor;
 
@@ -276,7 +276,7 @@ public class EnemyController : MonoBehaviour {
         {
             healthType = EnemyEnums.HealthType.LOW;
             DamageType = EnemyEnums.Damage.LOW;
-            if(TutorialControlScript.instance.currentState != TutorialControlScript.TutorialState.DONE && UserPrefs.currentMissionNo == 3 && this.isThrowGrenade)
+            if(TutorialController.instance.currentState != TutorialController.TutorialState.DONE && UserPrefs.currentMissionNo == 3 && this.isThrowGrenade)
             {
                 this.gameObject.GetComponent<EnemyHealth>().MaxHealth = 150;
             }
@@ -726,7 +726,7 @@ public class EnemyController : MonoBehaviour {
             GrenadeAlert.SetActive(true);
             FindObjectOfType<ShootableWeapon>().TryStopUse();
             SingeltonBase<MenuManager>.Instance.ThrowGrenade(GrenadeAlert);
-            if (TutorialControlScript.instance.currentState == TutorialControlScript.TutorialState.GRENADE_ALERT)
+            if (TutorialController.instance.currentState == TutorialController.TutorialState.GRENADE_STEP)
             {
                 this.enemyAnimator.enabled = false;
                 SingeltonBase<GameplayController>.Instance.grenadeAlert.GetComponent<CameraPathBezier>().target.position = this.transform.position;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class EnemyWavePoint : MonoBehaviour {
 
-	public EnemySelfCreator enemyCeater;
+	public EnemyController enemyCeater;
     
 	// Use this for initialization
 	void Awake () {

@@ -40,8 +40,8 @@ public class GameplayController : SingeltonBase<GameplayController>
     {
         // A finished tutorial stays DONE. Otherwise the saved tutorial state is restored. Both
         // singletons must exist before this Awake runs.
-        if(TutorialControlScript.instance.currentState != TutorialControlScript.TutorialState.DONE)
-            TutorialControlScript.instance.currentState = (TutorialControlScript.TutorialState)SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState;
+        if(TutorialController.instance.currentState != TutorialController.TutorialState.DONE)
+            TutorialController.instance.currentState = (TutorialController.TutorialState)SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState;
     }
 
 }

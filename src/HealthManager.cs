@@ -1,4 +1,5 @@
 using UnityEngine;
+using Opsive.ThirdPersonController;
 using System.Collections;
 using System.Collections.Generic;
 /*

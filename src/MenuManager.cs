@@ -325,7 +325,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 
         GameObject menu = list[1] as GameObject;
-        menu.GetComponent<HudMenuManager>().setGrenadeALerts(grenadeAlert);
+        menu.GetComponent<HudMenuManager>().ThrowGrenade(grenadeAlert);
     }
 
     public void showAlert()
@@ -346,7 +346,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 
         GameObject menu = list[1] as GameObject;
-        menu.GetComponent<HudMenuManager>().setShieldBar();
+        menu.GetComponent<HudMenuManager>().setShieldSprite();
     }
 
 
@@ -382,12 +382,12 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
     }
 
-    public void RefillHealth()
+    public void RefillHealth(int healthKitNo)
     {
         List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 
         GameObject menu = list[1] as GameObject;
-        menu.GetComponent<HudMenuManager>().RefillHealth();
+        menu.GetComponent<HudMenuManager>().RefillHealth(healthKitNo);
     }
 
     public void Revive()
@@ -508,7 +508,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 
         GameObject menu = list[1] as GameObject;
-        menu.GetComponent<HudMenuManager>().setShieldBar(state);
+        menu.GetComponent<HudMenuManager>().setShieldSprite();
     }
 
     public void destroyScreen(GameManager.GameState menu)

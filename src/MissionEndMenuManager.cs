@@ -1,4 +1,5 @@
 using UnityEngine;
+using Opsive.ThirdPersonController;
 using System.Collections;
 
 /// <summary>
@@ -101,7 +102,7 @@ public GameObject comboKillBonus;
 			
 		if (TutorialController.instance.currentState != TutorialController.TutorialState.DONE)
             {
-                SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialControlScript.instance.currentState.GetHashCode();
+                SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialController.instance.currentState.GetHashCode();
             }
 			SingeltonBase<PlayerRankController>.Instance.calculatePlayerExperiencePoints (accuracy, MissionManager.totalKills);
 			SingeltonBase<PlayerRankController>.Instance.RankUpCheck ();

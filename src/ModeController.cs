@@ -1,4 +1,5 @@
 using UnityEngine;
+using Opsive.ThirdPersonController;
 
 public class ModeController : MonoBehaviour{
 	public bool[] isNightMode;

@@ -72,7 +72,7 @@ public class WeaponScreenStatsController : MonoBehaviour
 
         upgradePrice.text = getGunUpgradePrice(playerGun).ToString();
         buyCashPrice.text = getGunCashPrice(playerGun).ToString();
-        if (playerGun.gunState == PlayerDataController.GUN_STATE.BUY)
+        if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
             upgradeButton.SetActive(false);
             freeUpgradeButton.SetActive(false);
@@ -186,7 +186,7 @@ public class WeaponScreenStatsController : MonoBehaviour
         {
             playerGun.priceCash = 65000;
         }
-        if (playerGun.gunState == PlayerDataController.GUN_STATE.BUY)
+        if (playerGun.gunState == PlayerDataController.GUN_STATE.LOCKED)
         {
             cost = playerGun.priceGold;
         }

@@ -235,6 +235,16 @@ public class WeaponShopManager : MonoBehaviour {
 				// The upgrade deducts cash here, while OnUpgrade compares that price against gold
 				// before showing this confirmation.
 				PlayerDataController.Instance.playerData.setPlayerCash(-weaponScreenStatsController.getGunUpgradePrice(gunItem));
+				UpgradeGun(gunItem);
+			}
+			mainMManager.RefreshPlayerData();
+			PlayerDataController.Instance.Save();
+			weaponScreenStatsController.refreshContent(PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1]);
+			playerItem.refreshContents();
+		}
+	}
+	public void UpgradeGun(PlayerGunSerialized gunItem)
+	{
 				gunItem.capicty+=getUpgradeValue(gunItem,gunItem.capicty);
 				gunItem.damage+=getUpgradeValue(gunItem,gunItem.damage);
 				gunItem.fireRate+=getUpgradeValue(gunItem,gunItem.fireRate);
@@ -244,12 +254,6 @@ public class WeaponShopManager : MonoBehaviour {
 				// The level rises only after all four stats are applied, so every stat in one
 				// upgrade uses the same percentage.
 				gunItem.gunLevel+=1;
-			}
-			mainMManager.RefreshPlayerData();
-			PlayerDataController.Instance.Save();
-			weaponScreenStatsController.refreshContent(PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1]);
-			playerItem.refreshContents();
-		}
 	}
 	public void cancelBuyOrUpGrade()
 	{

@@ -1,7 +1,8 @@
 using UnityEngine;
+using Opsive.ThirdPersonController;
 using System.Collections;
 
-public class HudMenuManager_1 :IMenuManager
+public class HudMenuManager :IMenuManager
 {
     int[] targetsCount;
 	
@@ -86,9 +87,15 @@ public class HudMenuManager_1 :IMenuManager
     public Camera mainHUDCamera;
     public Camera objectiveCamera;
     public Camera radarCamera;
+    public UFPSControllerReferenceTaker ufpsRefrenceTaker;
+    public UILabel comboKillLabel;
+    [HideInInspector]
+    public bool isLoading;
+    public static HudMenuManager instance;
    
 
 	void Awake(){
+		instance = this;
 		target = GameObject.FindGameObjectWithTag("Target");
 		// Registers in Awake so MenuManager holds this HUD before any Start method asks for it.
 		sendReferenceToMenuManager();
@@ -812,5 +819,151 @@ public class HudMenuManager_1 :IMenuManager
         {
             scratch.transform.localPosition = new Vector3(centreScratchPos,scratch.transform.position.y,scratch.transform.position.z);
         }
+    }
+
+    /// <summary>
+    /// The back key in gameplay opens the pause menu, and in the pause menu resumes.
+    /// </summary>
+    public void showPause()
+    {
+        if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.PAUSED)
+        {
+            (FindObjectOfType(typeof(PauseMenuManager)) as PauseMenuManager).Resume();
+        }
+        else
+        {
+            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.PAUSED);
+        }
+    }
+
+    /// <summary>
+    /// The end screen of the state already set: LEVELCOMPLETE or REVIVE.
+    /// </summary>
+    public void showMissionEnd()
+    {
+        SingeltonBase<MenuManager>.Instance.InstantiateMenuScreen("MissionEndMenu");
+    }
+
+    public void Revive()
+    {
+        RefillHealth(1);
+    }
+
+    public void showHUD()
+    {
+        gameObject.SetActive(true);
+        enablePlayerControles();
+    }
+
+    public void deactiveHUD()
+    {
+        gameObject.SetActive(false);
+    }
+
+    public void setLoading(bool value)
+    {
+        isLoading = value;
+    }
+
+    public void setFireButton(bool value)
+    {
+        fireBtn.SetActive(value);
+    }
+
+    public void SetComboKill(int count)
+    {
+        comboKillLabel.text = "x" + count;
+    }
+
+    public void setBossHealthBar(float health, float maxHealth)
+    {
+        SingeltonBase<GameplayController>.Instance.enemyHealthSlider.gameObject.SetActive(health > 0);
+        SingeltonBase<GameplayController>.Instance.enemyHealthSlider.value = health / maxHealth;
+    }
+
+    /// <summary>
+    /// One wave left.
+    /// </summary>
+    public void showAlert()
+    {
+        showText("Final wave!");
+        HideInstructionLabelText(3f);
+    }
+
+    /// <summary>
+    /// A bazooka enemy is about to fire.
+    /// </summary>
+    public void Indication()
+    {
+        IndicatorTopBlood.GetComponent<FadeInFadeOut>().Activate();
+    }
+
+    /// <summary>
+    /// Warns of the grenade; the enemy's alert marker goes off when it has landed.
+    /// </summary>
+    public void ThrowGrenade(GameObject grenadeAlert)
+    {
+        showText("Grenade!");
+        StartCoroutine(hideGrenadeAlert(grenadeAlert));
+    }
+
+    IEnumerator hideGrenadeAlert(GameObject grenadeAlert)
+    {
+        yield return new WaitForSeconds(3f);
+        grenadeAlert.SetActive(false);
+        hideText();
+    }
+
+    /// <summary>
+    /// Index 0 is the look-around tutorial and 1 the move tutorial, the order of their steps.
+    /// </summary>
+    public void enableTutorialObjectsByIndex(int index)
+    {
+        GameObject[] tutorialObjects = { lookAroundTutorial, moveTutorial };
+        tutorialObjects[index].SetActive(true);
+    }
+
+    public void enableCrossHair(bool value)
+    {
+        ufpsRefrenceTaker.crossHair.SetActive(value);
+    }
+
+    public void disableHudButtons()
+    {
+        setHudButtons(false);
+    }
+
+    public void enableAllTutorialControls()
+    {
+        setHudButtons(true);
+        joyStick.SetActive(true);
+    }
+
+    void setHudButtons(bool value)
+    {
+        fireBtn.SetActive(value);
+        reloadButton.SetActive(value);
+        crouchBtn.SetActive(value);
+        fireToggle.SetActive(value);
+        healthKitButton.SetActive(value);
+    }
+
+    public void showTutorialInfoDialog(string text)
+    {
+        showText(text);
+        HideInstructionLabelText(5f);
+    }
+
+    public void enableAutoFireTutorial()
+    {
+        fireToggle.SetActive(true);
+    }
+
+    /// <summary>
+    /// The door is open, so its action button goes.
+    /// </summary>
+    public void disableOpenDoorTutorial()
+    {
+        actionButton.SetActive(false);
     }
 }

@@ -1,0 +1,50 @@
+/// <summary>
+/// Names of the buttons the legacy screens handle in onClickFunction.
+/// </summary>
+public static class ButtonNames {
+
+	public enum ButtonName {
+		ACHIEVEMENT,
+		ACTION,
+		ADDCASH,
+		BACK,
+		BANK,
+		BINOCOLAR,
+		BUYGUN,
+		BUYHEALTHKIT,
+		BUYSHIELD,
+		BUY_ALL_EPISODES,
+		CANCEL,
+		CROUCH,
+		EQUIP,
+		E_FOLLOW_DOWN,
+		E_FOLLOW_UP,
+		FACEBOOK,
+		FIRE,
+		FREECASH,
+		GET,
+		HEALTHKIT,
+		HOME,
+		INAPP,
+		LEADERBOARD,
+		LEVEL,
+		MISSIONS,
+		MOREGAMES,
+		MOVEBACKWARD,
+		MOVEFORWARD,
+		OK,
+		PAUSE,
+		PLAY,
+		RADIUS_DOWN,
+		RADIUS_UP,
+		RATEUS,
+		RATE_US_BY_STARS,
+		RELOAD,
+		RESTORE,
+		SELECT,
+		SETTINGS,
+		SKIP,
+		STORE,
+		TWITTER
+	}
+}

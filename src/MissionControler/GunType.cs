@@ -1,0 +1,3 @@
+namespace MissionControler {
+	public enum GunType { }
+}

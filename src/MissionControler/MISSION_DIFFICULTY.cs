@@ -1,0 +1,3 @@
+namespace MissionControler {
+	public enum MISSION_DIFFICULTY { EASY, MEDIUM, HARD, BOSS }
+}

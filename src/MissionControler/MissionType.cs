@@ -1,0 +1,3 @@
+namespace MissionControler {
+	public enum MissionType { SURVIVAL, ASSUALT }
+}
