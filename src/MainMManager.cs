@@ -44,6 +44,7 @@ public class MainMManager : MonoBehaviour {
 	public UILabel rankLabel;
 	public UILabel unsuccessfulPurchaseText;
 	public WeaponShopManager weaponShopManager;
+	public GameObject welcomeBack;
 	/// <summary>
 	/// Cash a finished reward video gives.
 	/// </summary>
@@ -51,6 +52,15 @@ public class MainMManager : MonoBehaviour {
 
 	void Start () {
 		RefreshPlayerData ();
+		// The first main menu of a launch welcomes back, with a reward, a player whose last launch
+		// was a day or more ago.
+		if (UserPrefs.isGameStart) {
+			UserPrefs.isGameStart = false;
+			long lastPlay = long.Parse (UserPrefs.lastPlayDateTime);
+			welcomeBack.SetActive (lastPlay != 0 && (System.DateTime.Now - System.DateTime.FromBinary (lastPlay)).TotalDays >= 1);
+			UserPrefs.lastPlayDateTime = System.DateTime.Now.ToBinary ().ToString ();
+			UserPrefs.Save ();
+		}
 		// A rank reached in the last mission is shown once, when the main menu opens; closing the
 		// panel pays its rewards.
 		if (SingeltonBase<PlayerRankController>.Instance.isRankUp) {

@@ -6,6 +6,8 @@ using UnityEngine;
  */
 public class SettingsMenuManager : IMenuManager
 {
+    public UILabel soundLabel;
+    public UILabel musicLabel;
 
     #region DefaultCalls
 
@@ -15,6 +17,7 @@ public class SettingsMenuManager : IMenuManager
         // Registers in Start, so the screen must be active once before MenuManager can route
         // clicks to it.
         sendReferenceToMenuManager();
+        showSwitches();
     }
 
     // Update is called once per frame
@@ -45,6 +48,31 @@ public class SettingsMenuManager : IMenuManager
                 break;
 
         }
+    }
+
+    /// <summary>
+    /// The sound and music switches: each flips its setting, applies it through SoundManager and saves it.
+    /// </summary>
+    public void switchSound()
+    {
+        UserPrefs.isSoundEnabled = !UserPrefs.isSoundEnabled;
+        SingeltonBase<GameManager>.Instance.ChangeState(UserPrefs.isSoundEnabled ? GameManager.SoundState.UNMUTESOUND : GameManager.SoundState.MUTESOUND);
+        UserPrefs.Save();
+        showSwitches();
+    }
+
+    public void switchMusic()
+    {
+        UserPrefs.isMusicEnabled = !UserPrefs.isMusicEnabled;
+        SingeltonBase<GameManager>.Instance.ChangeState(UserPrefs.isMusicEnabled ? GameManager.SoundState.UNMUTEMUSIC : GameManager.SoundState.MUTEMUSIC);
+        UserPrefs.Save();
+        showSwitches();
+    }
+
+    void showSwitches()
+    {
+        soundLabel.text = UserPrefs.isSoundEnabled ? "ON" : "OFF";
+        musicLabel.text = UserPrefs.isMusicEnabled ? "ON" : "OFF";
     }
 
     /// <summary>

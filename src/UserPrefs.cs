@@ -146,6 +146,9 @@ public class UserPrefs : MonoBehaviour {
 		SetBool ("isRatesUS", isRatesUS);
 		SetBool ("isSoundEnabled", isSoundEnabled);
 		SetBool ("isMusicEnabled", isMusicEnabled);
+		SetBool ("isFbFan", isFbFan);
+		PlayerPrefs.SetString("adLastTime",adLastTime);
+		PlayerPrefs.SetString("lastPlayDateTime",lastPlayDateTime);
 		PlayerPrefs.SetInt("currentUnlockedLevel",currentUnlockedLevel);
 		PlayerPrefs.SetInt("totalEnemiesKilled",totalEnemiesKilled);	
 
@@ -153,6 +156,7 @@ public class UserPrefs : MonoBehaviour {
 		PlayerPrefs.SetInt("currentMissionNo",currentMissionNo);
 		
 		PlayerPrefs.SetInt("levelNo",levelNo);	
+		PlayerPrefs.SetInt("selectedWeapon",selectedWeapons[0]);
 
 		// Writes to disk now rather than waiting for the app to quit.
 		PlayerPrefs.Save ();
@@ -175,8 +179,6 @@ public class UserPrefs : MonoBehaviour {
 			// These reads have no defaults, so a missing key gives 0, for example 0 health or 0
 			// aim sensitivity.
 			health = PlayerPrefs.GetFloat("health");
-			// adLastTime and lastPlayDateTime are read here but not written by Save, so they load
-			// only if saved elsewhere.
 			adLastTime = PlayerPrefs.GetString("adLastTime", adLastTime);
 			lastPlayDateTime = PlayerPrefs.GetString("lastPlayDateTime", lastPlayDateTime);
 
@@ -184,6 +186,10 @@ public class UserPrefs : MonoBehaviour {
 			aimSensitivity = PlayerPrefs.GetFloat("aimSensitivity");
 			levelNo = PlayerPrefs.GetInt("levelNo");
 			currentUnlockedLevel=PlayerPrefs.GetInt("currentUnlockedLevel");
+			selectedWeapons[0] = PlayerPrefs.GetInt("selectedWeapon", selectedWeapons[0]);
+			totalEnemiesKilled = PlayerPrefs.GetInt("totalEnemiesKilled", totalEnemiesKilled);
+			lastPlayedLevel = PlayerPrefs.GetInt("lastPlayedLevel", lastPlayedLevel);
+			currentMissionNo = PlayerPrefs.GetInt("currentMissionNo", currentMissionNo);
 
 		}
 	}

@@ -80,9 +80,16 @@ namespace UnityEngine
 			}
 			if (t.IsPrimitive || t.IsEnum || t.Assembly == typeof(Object).Assembly) return value;
 			if (depth >= 7) return null;
-			object instance = Activator.CreateInstance(t, true);
+			object instance = New(t);
 			CopyFields(value ?? instance, instance, map, depth + 1);
 			return instance;
+		}
+
+		// A [Serializable] class without a parameterless constructor is made as Unity makes it: no constructor runs.
+		static object New(Type t)
+		{
+			if (t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) return Activator.CreateInstance(t, true);
+			return System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
 		}
 
 		internal static GameObject Load(string path)
@@ -217,7 +224,7 @@ namespace UnityEngine
 				else if (t == typeof(Color)) { float[] a = Floats(json, 3, 4); set(new Color(a[0], a[1], a[2], a.Length > 3 ? a[3] : 1f)); }
 				else if (Serializable(t, false) && !t.IsPrimitive && t.Assembly != typeof(Object).Assembly)
 				{
-					object instance = Activator.CreateInstance(t, true);
+					object instance = New(t);
 					SetFields(instance, json, root, where, ctx);
 					set(instance);
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,48 @@ public abstract class GameTest : IDisposable
 		Directory.CreateDirectory(saveFolder);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
 		Engine.Reset();
+		ResetPrefs();
+	}
+
+	// UserPrefs' statics as a new process has them (arrays copied), set again for each test and restart.
+	static readonly FieldInfo[] prefs = typeof(UserPrefs).GetFields(BindingFlags.Public | BindingFlags.Static);
+	static readonly object[] firstPrefs = Array.ConvertAll(prefs, f => Copy(f.GetValue(null)));
+	static object Copy(object value) { Array array = value as Array; return array != null ? array.Clone() : value; }
+	static void ResetPrefs() { for (int i = 0; i < prefs.Length; i++) prefs[i].SetValue(null, Copy(firstPrefs[i])); }
+
+	// As the host starts the game: the menus scene's Starts open the main menu, whose Starts run next frame.
+	protected static void StartGame()
+	{
+		Application.LoadLevel("MenusScene");
+		Engine.Frame();
+		Engine.Frame();
+	}
+
+	// A new launch on the same save: a fresh engine and fresh UserPrefs statics, as a new process has.
+	protected static void Restart()
+	{
+		Engine.Reset();
+		ResetPrefs();
+		StartGame();
+	}
+
+	// A mission as the menus start it: its number, then LOADING; the loading screen loads the scene.
+	protected static void StartMission(int missionNo)
+	{
+		UserPrefs.currentMissionNo = missionNo;
+		GameManager.Instance.ChangeState(GameManager.GameState.LOADING);
+		Engine.Run(1);
+	}
+
+	protected static void Tap(string path)
+	{
+		GameObject.Find(path).SendMessage("OnClick");
+		Engine.Frame();
+	}
+
+	protected static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
 	}
 
 	public void Dispose()

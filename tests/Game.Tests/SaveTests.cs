@@ -4,16 +4,23 @@ using Xunit;
 
 public class SaveTests : GameTest
 {
+	// The first launch writes the save from the scene's gun templates; the next launch's main menu shows
+	// the gold, cash and rank saved.
 	[Fact]
-	public void FirstRunWritesDefaultsAndNextStartLoadsThem()
+	public void LaunchShowsGoldCashAndRankFromTheSave()
 	{
-		PlayerDataController first = new GameObject("PlayerDataController").AddComponent<PlayerDataController>();
+		StartGame();
 		Assert.True(File.Exists(Path.Combine(saveFolder, "zombiehuntindata.dat")));
-		first.playerData.setPlayerGold(250);
-		first.Save();
+		PlayerData data = PlayerDataController.Instance.playerData;
+		Assert.Equal(PlayerDataController.GUN_STATE.EQUIPED, data.GunsList[data.PlayerEquippedGunID - 1].gunState);
+		data.setPlayerGold(250);
+		data.setPlayerCash(-40);
+		data.setPlayerRank(2);
+		PlayerDataController.Instance.Save();
 
-		Engine.Reset();
-		PlayerDataController second = new GameObject("PlayerDataController").AddComponent<PlayerDataController>();
-		Assert.Equal(350, second.playerData.getPlayerGold());
+		Restart();
+		Assert.Equal("350", Label("ZMainMenu(Clone)/Top/Gold"));
+		Assert.Equal("60", Label("ZMainMenu(Clone)/Top/Cash"));
+		Assert.Equal("3", Label("ZMainMenu(Clone)/Top/Rank"));
 	}
 }

@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class MainMenuTests : GameTest
+{
+	[Fact]
+	public void MusicSwitchedOffStaysOffAfterARestart()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Settings");
+		Tap("SettingsMenu(Clone)/Music");
+		Tap("SettingsMenu(Clone)/Ok");
+		Assert.Null(GameObject.Find("SettingsMenu(Clone)"));
+
+		Restart();
+		Assert.True(SoundManager.Instance.GetComponent<AudioSource>().mute);
+		Tap("ZMainMenu(Clone)/Main/Settings");
+		Assert.Equal("OFF", Label("SettingsMenu(Clone)/Music/State"));
+		Tap("SettingsMenu(Clone)/Music");
+		Assert.False(SoundManager.Instance.GetComponent<AudioSource>().mute);
+	}
+
+	[Fact]
+	public void BackKeyClosesThePopupThenReturnsToTheMainScreen()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Weapons");
+		Tap("ZMainMenu(Clone)/Top/FreeCash");
+		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Popups/NoVideoReward"));
+
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Frame();
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)/Popups/NoVideoReward"));
+		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/WeaponShop"));
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Frame();
+		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Main"));
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WeaponShop"));
+	}
+
+	[Fact]
+	public void PlayerBackAfterADayIsRewardedOnce()
+	{
+		StartGame();
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WelcomeBack"));
+		PlayerPrefs.SetString("lastPlayDateTime", DateTime.Now.AddDays(-2).ToBinary().ToString());
+		PlayerPrefs.Save();
+
+		Restart();
+		Tap("ZMainMenu(Clone)/WelcomeBack/Okay");
+		Assert.Equal("150", Label("ZMainMenu(Clone)/Top/Gold"));
+		Assert.Equal("600", Label("ZMainMenu(Clone)/Top/Cash"));
+		Restart();
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WelcomeBack"));
+	}
+}
