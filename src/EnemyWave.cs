@@ -38,8 +38,9 @@ public class EnemyWave : MonoBehaviour {
 		for (int i = 0; i < list.Length; i++) {
 			list[i].enemyWave = this;
 			list[i].gameObject.SetActive(true);
-			// Sets the enemy's damage and its starting state.
+			// Sets the enemy's damage and its starting state, and marks it active.
 			list[i].gameObject.SendMessage("initialize");
+			list[i].gameObject.SendMessage("activeEnemy");
 		}
 		enemiesAlive += list.Length;
 		MissionManager.currentMission.TotalEnemiesToKill += list.Length;

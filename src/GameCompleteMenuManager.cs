@@ -8,7 +8,7 @@ public class GameCompleteMenuManager : IMenuManager {
 
 	// Use this for initialization
 	void Start () {
-
+		sendReferenceToMenuManager ();
 	}
 	
 	// Update is called once per frame

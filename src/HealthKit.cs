@@ -1,7 +1,8 @@
 using System;
 
 /// <summary>
-/// A health kit of WeaponController's item list; buying one adds a kit (GameManager.AddHealthKits).
+/// A health kit of WeaponController's item list; buying one costs
+/// Constants.medicalKitSinglePrice and adds a kit (GameManager.AddHealthKits).
 /// </summary>
 [Serializable]
 public class HealthKit {

@@ -21,6 +21,8 @@ public class HealthManager : MonoBehaviour
 
 	void Start () 
 	{
+		// Sits on the player, whose health announces each new amount.
+		EventHandler.RegisterEvent<float>(gameObject, "OnHealthAmountChange", subtractHealth);
 		medicalKitTutorialShown = false;
 		isReviveShown = false;
 		// Each start resets the saved health to 100 and clears the per-life flags, so the revive
@@ -100,9 +102,11 @@ public class HealthManager : MonoBehaviour
 		
 				UserPrefs.Save ();
 		}
-		else
+		else if (currenthealth < health)
 		{
-			// With a shield, every hit costs exactly shieldfactor, and health is untouched.
+			// With a shield, every hit costs exactly shieldfactor, and health is untouched: the
+			// character's health goes back to what it was (announced again, which changes nothing).
+			GetComponent<Health>().SetHealthAmount(health);
 			PlayerDataController.Instance.playerData.PlayerSheildValue -= shieldfactor;
 			UserPrefs.Save ();
 			if(PlayerDataController.Instance.playerData.PlayerSheildValue <= 0 )

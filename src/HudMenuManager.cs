@@ -132,7 +132,7 @@ public class HudMenuManager :IMenuManager
         }
         // "+" stands in for the count when the player owns no kits.
         healthKitLabel.GetComponent<UILabel>().text = UserPrefs.totalHealthKits > 0? UserPrefs.totalHealthKits.ToString(): "+";
-        if (UserPrefs.shieldFactor == 0)
+        if (sheildValue == 0)
         {
 		    // Same fixed size and sprite as setShieldSprite uses for an empty shield.
 		    sheildSprite.transform.localScale = new Vector3(40f,47f,1F);
@@ -143,7 +143,7 @@ public class HudMenuManager :IMenuManager
             SheildLabel.enabled=true;
             sheildSprite.spriteName = "shield-active";
             sheildSprite.MakePixelPerfect();
-            SheildLabel.GetComponent<UILabel>().text = Mathf.Round(UserPrefs.shieldFactor) + string.Empty;
+            SheildLabel.GetComponent<UILabel>().text = Mathf.Round(sheildValue) + string.Empty;
 		    
         }
 		healthSpriteScale = healthSprite.transform.localScale.y;
@@ -529,11 +529,23 @@ public class HudMenuManager :IMenuManager
     }
 
 
+    /// <summary>
+    /// The armour left, where HealthManager keeps it; 0 while none is on.
+    /// </summary>
+    float sheildValue
+    {
+        get
+        {
+            PlayerData playerData = SingeltonBase<PlayerDataController>.Instance.playerData;
+            return playerData.PlayerSheildLevel != 0 && playerData.PlayerShieldEnable ? playerData.PlayerSheildValue : 0;
+        }
+    }
+
     public void setShieldSprite() {
 
         // This also treats a negative shield as empty. The deactive sprite gets a fixed 40x47
         // scale, so the active branch calls MakePixelPerfect to restore its native size.
-        if (UserPrefs.shieldFactor <= 0)
+        if (sheildValue <= 0)
         {
             sheildSprite.transform.localScale = new Vector3(40f, 47f, 1F);
             sheildSprite.spriteName = "shield-deactive";
@@ -545,7 +557,7 @@ public class HudMenuManager :IMenuManager
             SheildLabel.enabled = true;
             sheildSprite.spriteName = "shield-active";
             sheildSprite.MakePixelPerfect();
-            SheildLabel.GetComponent<UILabel>().text = Mathf.Round(UserPrefs.shieldFactor) + string.Empty;
+            SheildLabel.GetComponent<UILabel>().text = Mathf.Round(sheildValue) + string.Empty;
 
         }
     
@@ -642,7 +654,7 @@ public class HudMenuManager :IMenuManager
         // health from before the refill below. At 25 or less it pulses once now, then checks the
         // refilled value after 2 seconds and stops.
         StartCoroutine(setBloodSprite());
-        if (ReviveMenuManager.isRevivePlayer)
+        if (MissionEndMenuManager.isRevivePlayer)
         {
             // A revive restores only half of MAX_HEALTH_VALUE. isStoryModeActive is cleared 0.4
             // seconds later, and the kit-use animation is skipped.
@@ -654,9 +666,11 @@ public class HudMenuManager :IMenuManager
         }
 
         UserPrefs.Save();
+        // The player's own health, the one enemy shots lower, takes the new amount.
+        SingeltonBase<GameplayController>.Instance.player.GetComponent<Health>().SetHealthAmount(UserPrefs.health);
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.REFILLENERGY);
         setHealthBar(UserPrefs.health);
-        if (!ReviveMenuManager.isRevivePlayer)
+        if (!MissionEndMenuManager.isRevivePlayer)
         {
             StartCoroutine(animateHealthKitConsumption(healthKitNo));
         }

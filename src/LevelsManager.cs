@@ -133,9 +133,7 @@ public class LevelsManager : MonoBehaviour
 			genericGuns[(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerEquippedGunID-1)*2+1].Amount = int.MaxValue;
 			if(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerNoGunReload>0)
 			{
-				// This index is (ID-1)+1, not the paired (ID-1)*2+1 used above. For ID 2 it is 2,
-				// the weapon entry.
-				genericGuns[(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerEquippedGunID-1)+1].Amount = int.MaxValue;
+				genericGuns[(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerEquippedGunID-1)*2+1].Amount = int.MaxValue;
 			}
 			genericGuns[(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerEquippedGunID-1)*2].Equip = true;
 			// The loadout is set during Awake, before the inventory hands out items, so these

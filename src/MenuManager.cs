@@ -184,7 +184,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         switch (GameManager.Instance.GetCurrentGameState())
         {
             case GameManager.GameState.LEVELSETTINGS:
-                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSETTINGS);
+                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.Instance.GetPreviousGameState());
                 Destroy(menu);
                 break;
             case GameManager.GameState.MISSIONSSCREEN:
@@ -201,7 +201,7 @@ public class MenuManager : SingeltonBase<MenuManager>
                 Application.LoadLevelAsync("MenusScene");
                 break;
             case GameManager.GameState.OUTOFCASH:
-                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.OUTOFCASH);
+                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.Instance.GetPreviousGameState());
                 Destroy(menu);
                 break;
             case GameManager.GameState.GAMEPLAY:
@@ -213,7 +213,7 @@ public class MenuManager : SingeltonBase<MenuManager>
                 showHidePauseMenu();
                 break;
             case GameManager.GameState.THANKYOU:
-                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.THANKYOU);
+                GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.Instance.GetPreviousGameState());
                 Destroy(menu);
                 break;
             case GameManager.GameState.RATEUS:
@@ -226,6 +226,7 @@ public class MenuManager : SingeltonBase<MenuManager>
                 break;
             case GameManager.GameState.BUYWEAPON:
                 Destroy(menu);
+                Deregister(GameManager.GameState.BUYWEAPON);
                 GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
                 // BUYWEAPON and LEVELUP are overlays. Closing one hands control back to whichever
                 // state opened it instead of a fixed screen.

@@ -4,6 +4,8 @@
 public static class MenuManagerEnums {
 
 	public enum MenuManager {
+		BuyEquipmentMenuManager,
+		BuyWeaponMenuManager,
 		EnvironmentsMenuManager,
 		EpisodeUnlockMenuManager,
 		GameCompleteMenuManager,

@@ -70,7 +70,7 @@ public GameObject comboKillBonus;
 
 	void Start ()
 	{
-	
+		sendReferenceToMenuManager ();
 	}
 
 	int accuracy;
@@ -84,8 +84,8 @@ public GameObject comboKillBonus;
         {
             doubleCash = 2;
         }
-		// Integer division, because of the int cast. 7 hits out of 10 shots gives 0 accuracy.
-		accuracy = (int)(MissionManager.totalHits / MissionManager.totalShots);
+		// Hits over shots as a percentage: 7 hits out of 10 shots give 70, no shots give 0.
+		accuracy = MissionManager.totalShots > 0 ? (int)(MissionManager.totalHits * 100 / MissionManager.totalShots) : 0;
 		isGameCompleted = false;
 		if (SingeltonBase<GameManager>.Instance.GetCurrentGameState () == GameManager.GameState.LEVELFAIL) {
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.MISSION_FAIL);
@@ -104,7 +104,7 @@ public GameObject comboKillBonus;
             {
                 SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialController.instance.currentState.GetHashCode();
             }
-			SingeltonBase<PlayerRankController>.Instance.calculatePlayerExperiencePoints (accuracy, MissionManager.totalKills);
+			SingeltonBase<PlayerRankController>.Instance.calculatePlayerExperiencePoints (accuracy, MissionManager.headShots);
 			SingeltonBase<PlayerRankController>.Instance.RankUpCheck ();
 
             SingeltonBase<PlayerDataController>.Instance.Save();
@@ -358,8 +358,8 @@ public GameObject comboKillBonus;
     }
 
 	/// <summary>
-	/// After a short delay, returns to the state that was active before the revive menu and shows
-	/// the HUD again.
+	/// After a short delay, returns to the state that was active before the revive menu, shows the
+	/// HUD again and closes the revive screen.
 	/// </summary>
 	IEnumerator waitToHideSubScreen()
 	{
@@ -367,6 +367,7 @@ public GameObject comboKillBonus;
 
 		SingeltonBase<GameManager>.Instance.SetCurrentGameState (SingeltonBase<GameManager>.Instance.GetPreviousGameState ());
 		SingeltonBase<MenuManager>.Instance.showHUDOnRevive ();
+		SingeltonBase<MenuManager>.Instance.destroyScreen (GameManager.GameState.REVIVE);
 	}
 
 	public void RateUs ()

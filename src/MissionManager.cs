@@ -205,6 +205,7 @@ public class MissionManager : MonoBehaviour {
 			// player is tagged.
 			currentMission.playerPositionTransform = startingPosition;
 			if (player) {
+				EventHandler.RegisterEvent(player, "OnShoot", IncrimentTotalShots);
 
 				// The starting angle is read from the start marker's rotation. It is taken before
 				// any PlayerRotation override, so a later override does not change it.

@@ -5,7 +5,6 @@ using UnityEngine;
  */
 public class ReviveMenuManager : IMenuManager
 {
-    public static bool isRevivePlayer = false;
     public UILabel goldvalue;
 
     /// <summary>
@@ -18,7 +17,7 @@ public class ReviveMenuManager : IMenuManager
     void Start()
     {
         // Gameplay stays frozen until one of the revive choices sets timeScale back to 1.
-        isRevivePlayer = false;
+        MissionEndMenuManager.isRevivePlayer = false;
         SingeltonBase<MenuManager>.Instance.DisablePlayerControls(false);
         Time.timeScale = 0;
         goldvalue.text = " GOLD TO REVIVE";
@@ -33,7 +32,7 @@ public class ReviveMenuManager : IMenuManager
     {
         UnityAdsHelper.ShowAd("rewardedVideo");
         // The flag tells later code that the rewarded video was for a revive and not for cash.
-        isRevivePlayer = true;
+        MissionEndMenuManager.isRevivePlayer = true;
         // The tagged revive screen is destroyed, and this object is also deactivated below.
         if (GameObject.FindWithTag("ReviveScreen") != null)
         {

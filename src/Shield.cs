@@ -2,10 +2,11 @@ using System;
 
 /// <summary>
 /// A shield of WeaponController's item list; the screens pass Damage to the buy screen as its
-/// duration.
+/// duration, and the buy screen charges its Price.
 /// </summary>
 [Serializable]
 public class Shield {
 
 	public int Damage;
+	public int Price;
 }

@@ -9,6 +9,10 @@ public class StoreMenuStatus : MonoBehaviour {
 	/// The EQUIP buttons, weapon i+1 at index i; each shows its weapon's status in its label.
 	/// </summary>
 	public GameObject[] weaponButtons;
+	/// <summary>
+	/// The BUYSHIELD buttons, shield i+1 at index i; the one worn shows EQUIPPED, the others BUY.
+	/// </summary>
+	public GameObject[] shieldButtons;
 
 	void Start () {
 		SetStatusOfWeapons ();
@@ -39,6 +43,9 @@ public class StoreMenuStatus : MonoBehaviour {
 	public void SetStatusOfWeapons () {
 		for (int i = 0; i < weaponButtons.Length; i++) {
 			weaponButtons [i].GetComponentInChildren<UILabel> ().text = WeaponStatus (i + 1);
+		}
+		for (int i = 0; i < shieldButtons.Length; i++) {
+			shieldButtons [i].GetComponentInChildren<UILabel> ().text = UserPrefs.currentShieldType == i + 1 ? "EQUIPPED" : "BUY";
 		}
 	}
 

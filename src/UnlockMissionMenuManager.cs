@@ -38,6 +38,11 @@ public class UnlockMissionMenuManager : IMenuManager
 		}
 		case ButtonNames.ButtonName.OK:
 		{
+			// Short of cash, SubtractCash itself returns to the screen beneath.
+			if(unlockMissionIfEnoughCash()){
+				SingeltonBase<MenuManager>.Instance.updateStatus ();
+				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+			}
 			break;
 		}
 

@@ -36,7 +36,8 @@ namespace Opsive.ThirdPersonController
         /// The wave is told first, so that its next wave counts before this kill is checked against
         /// the mission's total. The mission counts the kill before onEnemyDeath, which reads it. A kill
         /// that ends the mission starts the last-bullet animation, and ModeController.LastAnimationHit
-        /// then kills the enemy and completes the mission.
+        /// then kills the enemy and completes the mission. A vehicle level has no last bullet, but its
+        /// last kill completes the mission the same way (Celebartions has its vehicle branch).
         /// </summary>
         protected override void Die()
         {
@@ -44,9 +45,13 @@ namespace Opsive.ThirdPersonController
             EnemyController enemyController = GetComponent<EnemyController>();
             enemyController.enemyWave.enemyKilled();
             MissionManager.respawnRemainingEnemies(gameObject);
-            if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.LASTBULLETANIMATION)
+            if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.LASTBULLETANIMATION
+                || (Constants.isVehicleLevel && MissionManager.currentMission.enemyKilled >= MissionManager.currentMission.TotalEnemiesToKill))
             {
                 enemyController.modeController.LastAnimationHit(gameObject);
+                // No last-bullet camera plays here: its shot lands at once and play goes back to
+                // GAMEPLAY, where the celebration's CompleteMission can end the mission.
+                SingeltonBase<GameManager>.Instance.SetCurrentGameState(GameManager.GameState.GAMEPLAY);
             }
             else
             {

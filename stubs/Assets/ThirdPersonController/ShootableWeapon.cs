@@ -1,5 +1,5 @@
 // Stands in for the Opsive Third Person Controller shootable weapon. Fire takes the place of its
-// aim and raycast: the shot damages the Health in the target's parents.
+// aim and raycast: the shot is announced ("OnShoot") and damages the Health in the target's parents.
 using UnityEngine;
 
 namespace Opsive.ThirdPersonController.Wrappers
@@ -17,9 +17,11 @@ namespace Opsive.ThirdPersonController.Wrappers
         {
             Health health = target.GetComponentInParent<Health>();
             RigidbodyCharacterController character = GetComponentInParent<RigidbodyCharacterController>();
+            GameObject owner = character ? character.gameObject : gameObject;
+            EventHandler.ExecuteEvent(owner, "OnShoot");
             // A target without health is a miss.
             if (health)
-                health.Damage(DamageAmount, character ? character.gameObject : gameObject, head);
+                health.Damage(DamageAmount, owner, head);
         }
     }
 }

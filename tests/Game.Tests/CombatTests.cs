@@ -1,0 +1,84 @@
+using Opsive.ThirdPersonController;
+using UnityEngine;
+using Xunit;
+
+public class CombatTests : GameTest
+{
+	// The behaviour tree's attack: the enemy's bullet reaches the player.
+	static void Attack(int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			GameObject.Find("Zombie1").SendMessage("Attack");
+			Engine.Run(0.5f);
+		}
+	}
+
+	static float PlayerHealth { get { return GameplayController.Instance.player.GetComponent<Health>().CurrentHealth; } }
+
+	static float HealthBar { get { return GameObject.Find("HUD/Health").transform.localScale.y; } }
+
+	[Fact]
+	public void DeathOffersARevivePaidInGoldThenTheNextDeathFailsTheMission()
+	{
+		StartGame();
+		StartMission(2);
+		Attack(1);
+		Assert.Equal(94, PlayerHealth);
+		Assert.Equal(0.94f, HealthBar, 3);
+		Attack(16);
+		Engine.Run(2);
+		Tap("MissionEndMenu(Clone)/ReviveMenu/UseGold");
+		Engine.Run(0.5f);
+		Assert.Null(GameObject.Find("MissionEndMenu(Clone)"));
+		Assert.Equal(50, PlayerDataController.Instance.playerData.getPlayerGold());
+		Assert.Equal(50, PlayerHealth);
+		Assert.Equal(0.5f, HealthBar, 3);
+		Attack(1);
+		Assert.Equal(50, PlayerHealth);
+		Engine.Run(3);
+		Attack(9);
+		Engine.Run(2);
+		Assert.Equal(GameManager.GameState.LEVELFAIL, GameManager.Instance.GetCurrentGameState());
+		Assert.NotNull(GameObject.Find("MissionEndMenu(Clone)/MissionFail"));
+		Tap("MissionEndMenu(Clone)/MissionFail/Retry");
+		Engine.Run(1);
+		Assert.Equal(GameManager.GameState.GAMEPLAY, GameManager.Instance.GetCurrentGameState());
+		Assert.Equal(100, PlayerHealth);
+	}
+
+	[Fact]
+	public void ArmourTakesTheHitsUntilItIsSpent()
+	{
+		StartGame();
+		PlayerData data = PlayerDataController.Instance.playerData;
+		data.PlayerSheildLevel = 1;
+		data.PlayerShieldEnable = true;
+		data.PlayerSheildValue = 2;
+		StartMission(2);
+		Assert.Equal("2", Label("HUD/Shield/Value"));
+		Attack(1);
+		Assert.Equal("1", Label("HUD/Shield/Value"));
+		Assert.Equal(100, PlayerHealth);
+		Attack(1);
+		Assert.False(data.PlayerShieldEnable);
+		Assert.Equal("shield-deactive", GameObject.Find("HUD/Shield").GetComponent<UISprite>().spriteName);
+		Assert.Equal(100, PlayerHealth);
+		Attack(1);
+		Assert.Equal(94, PlayerHealth);
+	}
+
+	[Fact]
+	public void AMedKitBoughtInTheMissionRefillsHealth()
+	{
+		StartGame();
+		StartMission(2);
+		Attack(2);
+		Tap("HUD/HealthKit");
+		Tap("MedicalKitScreen(Clone)/Use");
+		Assert.Equal(100, PlayerHealth);
+		Assert.Equal(1f, HealthBar, 3);
+		Assert.Equal(15000 - 100, UserPrefs.totalCash);
+		Assert.Null(GameObject.Find("MedicalKitScreen(Clone)"));
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+using Xunit;
+
+public class MissionsScreenTests : GameTest
+{
+	[Fact]
+	public void PicksAMissionUnlocksItAndPlays()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Tap("StoreMenu(Clone)/Missions");
+		Tap("LevelsScreen(Clone)/Back");
+		Tap("EnvironmentsScreen(Clone)/Env1");
+		Tap("LevelsScreen(Clone)/Levels/2");
+		Tap("LevelsScreen(Clone)/Play");
+		Tap("UnlockMissionScreen(Clone)/Ok");
+		Assert.Equal(15000 - 150, UserPrefs.totalCash);
+		Assert.False(GameObject.Find("LevelsScreen(Clone)/Levels/2/lock"));
+		float energy = UserPrefs.userEnergy;
+		Tap("LevelsScreen(Clone)/Play");
+		Assert.Equal(energy - 1, UserPrefs.userEnergy);
+		Assert.Equal(2, UserPrefs.lastPlayedLevel);
+	}
+
+	[Fact]
+	public void AMissionStaysLockedWithoutEnoughCash()
+	{
+		StartGame();
+		UserPrefs.totalCash = 100;
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Tap("StoreMenu(Clone)/Missions");
+		Tap("LevelsScreen(Clone)/Levels/2");
+		Tap("LevelsScreen(Clone)/Play");
+		Tap("UnlockMissionScreen(Clone)/Ok");
+		Assert.Equal(100, UserPrefs.totalCash);
+		Assert.False(MissionScreenStatus.LevelIsUnlocked(2, 0));
+		Assert.Equal(GameManager.GameState.MISSIONSSCREEN, GameManager.Instance.GetCurrentGameState());
+	}
+}
