@@ -96,6 +96,17 @@ public class MainMManager : MonoBehaviour {
 		switchToMissionScreen (SCREEN_NAMES.WEAPON_SHOP.GetHashCode ());
 	}
 
+	public void showLevelMap () {
+		switchToMissionScreen (SCREEN_NAMES.LEVEL_MAP.GetHashCode ());
+	}
+
+	/// <summary>
+	/// The inventory's fight button: the loading screen starts the mission chosen on the map.
+	/// </summary>
+	public void fight () {
+		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOADING);
+	}
+
 	/// <summary>
 	/// The back key: closes the last open popup, or else returns to the main screen.
 	/// </summary>

@@ -4,6 +4,7 @@
 public static class MenuManagerEnums {
 
 	public enum MenuManager {
+		BankMenuManager,
 		BuyEquipmentMenuManager,
 		BuyWeaponMenuManager,
 		EnvironmentsMenuManager,

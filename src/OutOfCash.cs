@@ -9,7 +9,7 @@ public class OutOfCash : MonoBehaviour {
 	void OnEnable(){
 		tweenScale.Play ();
 		tweenrootation.Play ();
-		MessageLabel.text = "[b]YOU DON't Have \n Enough[/b]";
+		MessageLabel.text = "[b]YOU DON't Have \n Enough " + (MainMManager.isOutOfGoldScenero ? "Gold" : "Cash") + "[/b]";
 	}
 
 	/// <summary>

@@ -80,7 +80,7 @@ public class WeaponScreenStatsController : MonoBehaviour
             equipeButton.SetActive(false);
             buyBullet.SetActive(false);
             alreaddyequipedButton.SetActive(false);
-
+            setCashBuyButton(playerGun);
         }
         else if (playerGun.gunState == PlayerDataController.GUN_STATE.EQUIPED)
         {

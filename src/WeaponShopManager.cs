@@ -56,22 +56,21 @@ public class WeaponShopManager : MonoBehaviour {
 				}
 			}
 			PlayerGunSerialized gunItem= PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1];
-			// Only an UNLOCKED gun becomes EQUIPED; a LOCKED gun is left locked, but its index is
+			// Only an UNLOCKED gun becomes EQUIPED; a LOCKED gun is left locked, but its id is
 			// still stored as PlayerEquippedGunID.
 			if(gunItem.gunState==PlayerDataController.GUN_STATE.UNLOCKED)
 			{
 				gunItem.gunState=PlayerDataController.GUN_STATE.EQUIPED;
 				GAManager.Instance.LogDesignEvent("WeaponSelectionMenu:" + gunItem.name + ":Equipped" );
 			}
-			// PlayerEquippedGunID is 0-based, matching the GunsList index.
-			PlayerDataController.Instance.playerData.PlayerEquippedGunID = playerItem.gunId -1;
+			PlayerDataController.Instance.playerData.PlayerEquippedGunID = playerItem.gunId;
 			weaponScreenStatsController.refreshContent(PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1]);
 			PlayerDataController.Instance.Save();
 			for (int i = 0; i<GunItemStats.gunsStateList.Count; i++) {
 				GunItemStats.gunsStateList [i].refreshContents();
 			}
 			playerItem.refreshContents();
-			PlayerDataController.Instance.playerData.PlayerEquippedGunID = playerItem.gunId -1;
+			PlayerDataController.Instance.playerData.PlayerEquippedGunID = playerItem.gunId;
 		}
 	}
 	int getequipedGunsCount()
@@ -107,9 +106,7 @@ public class WeaponShopManager : MonoBehaviour {
 			}
 			 else
 			{
-				// Only OnBuyWeapon sets this flag to true; the upgrade, cash purchase and bullet
-				// paths set it to false before opening the out-of-cash screen.
-				MainMManager.isOutOfGoldScenero=false;
+				MainMManager.isOutOfGoldScenero=true;
 				mainMManager.ShowSubScreen(MainMManager.SUB_SCREEN_NAMES.OUT_OF_CASH.GetHashCode());
 			}
 
@@ -232,9 +229,7 @@ public class WeaponShopManager : MonoBehaviour {
 			else
 			{
 				GAManager.Instance.LogDesignEvent("WeaponSelectionMenu:" + gunItem.name + ":Upgrade:Yes" );
-				// The upgrade deducts cash here, while OnUpgrade compares that price against gold
-				// before showing this confirmation.
-				PlayerDataController.Instance.playerData.setPlayerCash(-weaponScreenStatsController.getGunUpgradePrice(gunItem));
+				PlayerDataController.Instance.playerData.setPlayerGold(-weaponScreenStatsController.getGunUpgradePrice(gunItem));
 				UpgradeGun(gunItem);
 			}
 			mainMManager.RefreshPlayerData();

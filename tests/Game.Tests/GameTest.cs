@@ -17,6 +17,8 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saveFolder);
 		Engine.Reset();
 		ResetPrefs();
+		StoreManager.testPaid = false;
+		UnityAdsHelper.testAdReady = false;
 	}
 
 	// UserPrefs' statics as a new process has them (arrays copied), set again for each test and restart.
