@@ -637,7 +637,8 @@ public class HudMenuManager :IMenuManager
 		 // isStoryModeActive stays true until enableEnemy runs, 1.5 seconds after
 		 // hideMedicalKitTutorial.
 		 ModeController.isStoryModeActive = true;
-        Object.Instantiate(Resources.Load("Menus_/TutorialMedicalKitScreen"));
+        medicalKitTutorialShown = true;
+        healthKitTutorialDialogue = (GameObject)Object.Instantiate(Resources.Load("Menus_/TutorialMedicalKitScreen"));
     }
     public void hideMedicalKitTutorial()
     {

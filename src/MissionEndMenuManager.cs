@@ -100,10 +100,8 @@ public GameObject comboKillBonus;
 			// The 0.01s delay is measured in real time, so it still ends while timeScale is 0.
 			StartCoroutine (setCompleteActive (0.01f));
 			
-		if (TutorialController.instance.currentState != TutorialController.TutorialState.DONE)
-            {
+			// The tutorial step reached is saved with the win, DONE included.
                 SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialController.instance.currentState.GetHashCode();
-            }
 			SingeltonBase<PlayerRankController>.Instance.calculatePlayerExperiencePoints (accuracy, MissionManager.headShots);
 			SingeltonBase<PlayerRankController>.Instance.RankUpCheck ();
 

@@ -45,14 +45,16 @@ public class TutorialController : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
+		// A copy in a reloaded menus scene leaves the running tutorial and its step alone.
+		if (instance) {
+			Destroy (gameObject);
+			return;
+		}
 		instance = this;
 		DontDestroyOnLoad (gameObject);
-	}
-
-	void Start(){
 
 		// The saved step is always loaded first; the flag then overrides it when the tutorial is
-		// disabled.
+		// disabled. Loaded here, before the menus' steps read it.
 		currentState =(TutorialState) SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState;
 		if (!isTutorialEnabled){
 			currentState = TutorialState.DONE;
