@@ -10,9 +10,8 @@ static class Program
 	static void Main()
 	{
 		Application.LoadLevel("MenusScene");
-		// The scene's Starts open the main menu, whose own Starts run on the next frame.
-		Engine.Frame();
-		Engine.Frame();
+		// The scene's Starts open the main menu, whose own Starts and the panels they open run on the next frames.
+		Engine.Run(0.1f);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -38,7 +37,10 @@ static class Program
 				case "fire":
 					GameObject target = GameObject.Find(words[1]);
 					if (target == null) { Console.WriteLine("no active object " + words[1]); break; }
-					if (words[0] == "tap") target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+					// NGUI reaches an object through its collider, so a switched-off collider takes no touch.
+					Collider collider = target.GetComponent<Collider>();
+					if (words[0] == "tap" && collider != null && !collider.enabled) Console.WriteLine("not touchable " + words[1]);
+					else if (words[0] == "tap") target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 					else if (words[0] == "send") target.SendMessage(words[2], words.Length > 3 ? Argument(words[3]) : null, SendMessageOptions.DontRequireReceiver);
 					else UnityEngine.Object.FindObjectOfType<ShootableWeapon>().Fire(target, words.Length > 2 && words[2] == "head");
 					Engine.Frame();

@@ -764,11 +764,6 @@ public class MenuManager : SingeltonBase<MenuManager>
 
                 break;
 
-            case GameManager.GameState.BANKSCREEN:
-                isMajor = true;
-
-                break;
-
             case GameManager.GameState.MAINMENU:
                 isMajor = true;
                 break;

@@ -246,6 +246,8 @@ public GameObject comboKillBonus;
 		if (SingeltonBase<GameManager>.Instance.RateUsCount % 3 == 0 && !UserPrefs.isRatesUS && isGameCompleted) {
 			SingeltonBase<GameManager>.Instance.SetPreviousGameState (GameManager.GameState.LEVELCOMPLETE);
 			SingeltonBase<GameManager>.Instance.SetCurrentGameState (GameManager.GameState.RATEUS);
+			// The prompt is this screen's, so the back key finds it under RATEUS.
+			sendReferenceToMenuManager ();
 			UserPrefs.currentMissionNo ++;
 			
 			deactiveAllScreens ();

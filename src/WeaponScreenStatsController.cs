@@ -174,7 +174,7 @@ public class WeaponScreenStatsController : MonoBehaviour
     }
     /// <summary>
     /// The price is a percentage of priceGold, with integer division truncating. For priceGold
-    /// 1000, levels 0 to 4 cost 500, 900, 1200, 1800 and 2200. A gun in BUY state costs priceGold
+    /// 1000, levels 0 to 4 cost 500, 900, 1200, 1800 and 2200. A LOCKED gun costs priceGold
     /// itself. Level 5 or above returns 0.
     /// </summary>
     public int getGunUpgradePrice(PlayerGunSerialized playerGun)

@@ -151,7 +151,7 @@ namespace UnityEngine
 				MethodBase m = f.GetMethod();
 				if (m == null || m.DeclaringType == null || m.DeclaringType.Assembly == typeof(Engine).Assembly) continue;
 				string ns = m.DeclaringType.Namespace;
-				if (ns != null && (ns == "System" || ns.StartsWith("System.") || ns.StartsWith("Microsoft."))) continue;
+				if (ns != null && (ns == "System" || ns.StartsWith("System.") || ns.StartsWith("Microsoft.") || ns.StartsWith("Internal."))) continue;
 				Type type = m.DeclaringType;
 				string method = m.Name;
 				if (type.Name.IndexOf('>') > 1 && type.DeclaringType != null) { method = type.Name.Substring(1, type.Name.IndexOf('>') - 1); type = type.DeclaringType; }

@@ -9,10 +9,12 @@ public class BankTests : GameTest
 		StartGame();
 		Tap("ZMainMenu(Clone)/Top/AddCash");
 		Tap("BankScreen(Clone)/Pack3");
+		Assert.Equal("Unable to buy gold.", Label("ZMainMenu(Clone)/Popups/UnsuccessfulPurchase/Text"));
 		Assert.Equal(100, PlayerDataController.Instance.playerData.getPlayerGold());
 
 		StoreManager.testPaid = true;
 		Tap("BankScreen(Clone)/Pack3");
+		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Popups/PurchaseSuccessful"));
 		Tap("BankScreen(Clone)/Back");
 		Assert.Equal("1100", Label("ZMainMenu(Clone)/Top/Gold"));
 		Restart();

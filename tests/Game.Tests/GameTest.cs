@@ -53,7 +53,10 @@ public abstract class GameTest : IDisposable
 
 	protected static void Tap(string path)
 	{
-		GameObject.Find(path).SendMessage("OnClick");
+		GameObject target = GameObject.Find(path);
+		// A switched-off collider takes no touch.
+		Collider collider = target.GetComponent<Collider>();
+		if (collider == null || collider.enabled) target.SendMessage("OnClick");
 		Engine.Frame();
 	}
 
