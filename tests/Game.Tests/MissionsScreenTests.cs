@@ -36,4 +36,18 @@ public class MissionsScreenTests : GameTest
 		Assert.False(MissionScreenStatus.LevelIsUnlocked(2, 0));
 		Assert.Equal(GameManager.GameState.MISSIONSSCREEN, GameManager.Instance.GetCurrentGameState());
 	}
+
+	[Fact]
+	public void CancellingTheUnlockGoesBackToTheMenusScene()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Tap("StoreMenu(Clone)/Missions");
+		Tap("LevelsScreen(Clone)/Levels/3");
+		Tap("LevelsScreen(Clone)/Play");
+		Tap("UnlockMissionScreen(Clone)/Cancel");
+		Engine.Run(1);
+		Assert.Equal(GameManager.GameState.MAINMENU, GameManager.Instance.GetCurrentGameState());
+		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Main"));
+	}
 }
