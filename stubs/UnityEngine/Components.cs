@@ -27,7 +27,6 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 	}
-	public class Texture : Object { }
 	public static class RenderSettings
 	{
 		public static Material skybox;
@@ -48,7 +47,6 @@ namespace UnityEngine
 		public void Play() { isPlaying = true; lastPlayed = clip; }
 		public void Stop() { isPlaying = false; }
 		public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { lastPlayed = clip; }
 	}
 
 	public class AudioListener : Behaviour
@@ -61,18 +59,10 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
 		public float speed = 1f;
-		public RuntimeAnimatorController runtimeAnimatorController;
-		T Get<T>(string name) { object v; return parameters.TryGetValue(name, out v) && v is T ? (T)v : default(T); }
 		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public bool GetBool(string name) { return Get<bool>(name); }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
-		public int GetInteger(string name) { return Get<int>(name); }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { return Get<float>(name); }
-		public void SetTrigger(string name) { parameters[name] = true; }
-		public void ResetTrigger(string name) { parameters.Remove(name); }
+		public bool GetBool(string name) { bool v; return parameters.TryGetValue(name, out v) && v; }
 	}
 
 	public class NavMeshAgent : Behaviour
@@ -80,12 +70,11 @@ namespace UnityEngine
 		public float speed = 3.5f, angularSpeed = 120f, stoppingDistance;
 		public int avoidancePriority = 50;
 		public Vector3 destination { get; set; }
-		public bool hasPath { get; private set; }
-		public bool SetDestination(Vector3 target) { destination = target; hasPath = true; return true; }
-		public void ResetPath() { hasPath = false; }
+		public bool SetDestination(Vector3 target) { destination = target; return true; }
+		public void ResetPath() { }
 	}
 
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 
 	public class Rigidbody : Component
 	{
@@ -126,7 +115,7 @@ namespace UnityEngine.UI
 	public class Selectable : UnityEngine.EventSystems.UIBehaviour { }
 	public class Slider : Selectable
 	{
-		public float value, minValue, maxValue = 1f;
+		public float value, maxValue = 1f;
 	}
 }
 

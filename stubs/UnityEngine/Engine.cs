@@ -39,7 +39,6 @@ namespace UnityEngine
 			Random.Reset();
 			PlayerPrefs.Reset();
 			Prefab.Reset();
-			Application.loadedLevelName = "";
 			AudioListener.volume = 1f;
 			RenderSettings.skybox = null;
 		}
@@ -140,7 +139,7 @@ namespace UnityEngine
 			catch (TargetInvocationException e) { LogException(e.InnerException); }
 			catch (ArgumentException e) { LogException(e); }
 			IEnumerator routine = result as IEnumerator;
-			if (routine != null) StartCoroutine(b, routine, m.Name);
+			if (routine != null) StartCoroutine(b, routine);
 		}
 
 		internal static void LogException(Exception e)
@@ -230,7 +229,7 @@ namespace UnityEngine
 				MonoBehaviour b = c as MonoBehaviour;
 				if ((object)b == null) continue;
 				Disable(b);
-				StopCoroutines(b, null);
+				StopCoroutines(b);
 			}
 			foreach (Transform t in go.transform.children.ToArray()) Deactivate(t.go);
 		}
@@ -346,7 +345,7 @@ namespace UnityEngine
 					foreach (Component k in g.components.ToArray())
 					{
 						MonoBehaviour b = k as MonoBehaviour;
-						if ((object)b != null && b.awoken && !b.destroyed) { StopCoroutines(b, null); Send(b, "OnDestroy"); }
+						if ((object)b != null && b.awoken && !b.destroyed) { StopCoroutines(b); Send(b, "OnDestroy"); }
 					}
 				if ((object)go.transform.p != null) go.transform.p.children.Remove(go.transform); else roots.Remove(go);
 				foreach (GameObject g in all) Kill(g);
@@ -358,7 +357,7 @@ namespace UnityEngine
 				if ((object)b != null)
 				{
 					Disable(b);
-					StopCoroutines(b, null);
+					StopCoroutines(b);
 					if (b.awoken) Send(b, "OnDestroy");
 				}
 				c.destroyed = true;
@@ -381,9 +380,8 @@ namespace UnityEngine
 			string file = Path.Combine(DataPath, "Scenes", name + ".json");
 			if (!File.Exists(file)) { Debug.LogError("Scene '" + name + "' couldn't be loaded: " + file + " is missing."); return; }
 			foreach (GameObject go in roots.ToArray())
-				if (!go.keep && (go.hideFlags & HideFlags.DontSave) != HideFlags.DontSave) DestroyNow(go);
+				if (!go.keep && go.hideFlags != HideFlags.HideAndDontSave) DestroyNow(go);
 			List<GameObject> scene = Prefab.Read(file, true);
-			Application.loadedLevelName = name;
 			GoLive(scene);
 			FlushDestroys();
 		}
@@ -408,7 +406,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) throw new ArgumentNullException("routine");
 			if (!owner.go.activeInHierarchy)
@@ -416,15 +414,15 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine(owner, routine, method);
+			Coroutine c = new Coroutine(owner, routine);
 			coroutines.Add(c);
 			c.Step();
 			return c;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> match)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
-			foreach (Coroutine c in coroutines.ToArray()) if (c.owner == owner && (match == null || match(c))) c.Stop();
+			foreach (Coroutine c in coroutines.ToArray()) if (c.owner == owner) c.Stop();
 		}
 	}
 
@@ -448,7 +446,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	// A running coroutine: a stack of iterators (a yielded IEnumerator runs to its end before the outer one
@@ -456,19 +453,15 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator routine;
-		internal readonly string method;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		object wait;
 		double until;
 		internal int lastFrame;
 		internal bool done;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			this.routine = routine;
-			this.method = method;
 			stack.Push(routine);
 			lastFrame = Time.frames;
 		}

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
+	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public sealed class SerializeField : Attribute { }
@@ -38,11 +38,9 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, true, position, rotation); }
-		public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, false, Vector3.zero, Quaternion.identity); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
-		public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -83,7 +81,6 @@ namespace UnityEngine
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
-		public GameObject(string name, params Type[] components) : this(name, true) { foreach (Type t in components) AddComponent(t); }
 		internal GameObject(string name, bool live)
 		{
 			this.name = name;
@@ -123,7 +120,6 @@ namespace UnityEngine
 			foreach (Component c in components) if (c.GetType().Name == type) return c;
 			return null;
 		}
-		public T[] GetComponents<T>() { return Collect<T>(new GameObject[] { this }, true); }
 		public T GetComponentInChildren<T>() { T[] found = GetComponentsInChildren<T>(); return found.Length > 0 ? found[0] : default(T); }
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(Engine.Walk(new GameObject[] { this }, includeInactive), true); }
@@ -146,7 +142,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Engine.SendMessage(this, methodName, value, options, false); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, options, false); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Engine.SendMessage(this, methodName, parameter, options, true); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, options, true); }
 
 		public static GameObject Find(string name)
 		{
@@ -177,20 +172,12 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public bool CompareTag(string tag) { return go.tag == tag; }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.BroadcastMessage(methodName, parameter, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { go.BroadcastMessage(methodName, options); }
 	}
 
 	public class Behaviour : Component
@@ -211,22 +198,15 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-		public bool IsInvoking() { return Engine.invokes.Exists(i => i.target == this); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.target == this && i.method == methodName); }
 
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			System.Reflection.MethodInfo[] m = Engine.Methods(GetType(), methodName);
 			object routine = m[1] != null ? m[1].Invoke(this, new object[] { value }) : m[0] != null ? m[0].Invoke(this, null) : null;
 			if (routine == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			return Engine.StartCoroutine(this, (IEnumerator)routine, methodName);
+			return Engine.StartCoroutine(this, (IEnumerator)routine);
 		}
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, c => c.method == methodName); }
-		public void StopCoroutine(IEnumerator routine) { Engine.StopCoroutines(this, c => c.routine == routine); }
-		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -239,11 +219,7 @@ namespace UnityEngine
 
 		internal Transform() { }
 		public Transform parent { get { return p; } set { SetParent(value, true); } }
-		public void SetParent(Transform parent) { SetParent(parent, true); }
 		public void SetParent(Transform parent, bool worldPositionStays) { Engine.Reparent(this, parent, worldPositionStays); }
-		public Transform root { get { Transform t = this; while ((object)t.p != null) t = t.p; return t; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public Transform Find(string name) { return FindPath(this, name.Split('/'), 0, false); }
 		public Transform FindChild(string name) { return Find(name); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
@@ -265,19 +241,14 @@ namespace UnityEngine
 			get { return (object)p == null ? localRotation : p.rotation * localRotation; }
 			set { localRotation = (object)p == null ? value : Quaternion.Inverse(p.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 TransformPoint(Vector3 position) { return this.position + rotation * Vector3.Scale(lossyScale, position); }
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
 			Vector3 s = lossyScale, v = Quaternion.Inverse(rotation) * (position - this.position);
 			return new Vector3(s.x == 0f ? 0f : v.x / s.x, s.y == 0f ? 0f : v.y / s.y, s.z == 0f ? 0f : v.z / s.z);
 		}
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
+		public void LookAt(Transform target) { rotation = Quaternion.LookRotation(target.position - position); }
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : delta; } }
 		public static float unscaledDeltaTime { get { return frames > 0 ? Engine.FrameTime : 0f; } }
 		public static float realtimeSinceStartup { get { return (float)unscaledNow; } }
-		public static int frameCount { get { return frames; } }
 
 		internal static void Advance()
 		{
@@ -51,43 +50,32 @@ namespace UnityEngine
 	// next frame only. There is no mouse or touch input.
 	public static class Input
 	{
-		internal static HashSet<KeyCode> pressed = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		internal static HashSet<KeyCode> pressed = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
 		public static bool GetButton(string buttonName) { return false; }
 		public static bool GetButtonDown(string buttonName) { return false; }
-		public static float GetAxis(string axisName) { return 0f; }
 
 		internal static void Advance()
 		{
-			up = down;
 			down = pressed;
 			pressed = new HashSet<KeyCode>();
 		}
-		internal static void Reset() { pressed.Clear(); down.Clear(); up.Clear(); }
+		internal static void Reset() { pressed.Clear(); down.Clear(); }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Log(message); }
-		public static void LogWarning(object message, Object context) { Log(message); }
 		public static void LogError(object message) { Log(message); }
-		public static void LogError(object message, Object context) { Log(message); }
-		public static void LogException(Exception exception) { Engine.LogException(exception); }
 	}
 
 	public static class Application
 	{
 		public static bool isEditor { get { return false; } }
-		public static string loadedLevelName { get; internal set; } = "";
 
 		// The folder named by PERSISTENT_DATA_PATH when set, else one under the user's local application data.
 		public static string persistentDataPath
@@ -151,9 +139,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { DeleteKey(key); Data.Ints[key] = value; }
 		public static void SetFloat(string key, float value) { DeleteKey(key); Data.Floats[key] = value; }
 		public static void SetString(string key, string value) { DeleteKey(key); Data.Strings[key] = value; }
-		public static bool HasKey(string key) { return Data.Ints.ContainsKey(key) || Data.Floats.ContainsKey(key) || Data.Strings.ContainsKey(key); }
 		public static void DeleteKey(string key) { Data.Ints.Remove(key); Data.Floats.Remove(key); Data.Strings.Remove(key); }
-		public static void DeleteAll() { store = new Store(); }
 		public static void Save() { File.WriteAllText(FilePath, JsonSerializer.Serialize(Data)); }
 		internal static void Reset() { store = null; }
 	}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Opsive.ThirdPersonController.Wrappers;
 using UnityEngine;
 using Xunit;
 
@@ -57,6 +58,20 @@ public abstract class GameTest : IDisposable
 		// A switched-off collider takes no touch.
 		Collider collider = target.GetComponent<Collider>();
 		if (collider == null || collider.enabled) target.SendMessage("OnClick");
+		Engine.Frame();
+	}
+
+	// The back key, for one frame.
+	protected static void Back()
+	{
+		Engine.PressKey(KeyCode.Escape);
+		Engine.Frame();
+	}
+
+	// The player's shot at that object (or its head), as the host's fire command.
+	protected static void Fire(string path, bool head = false)
+	{
+		UnityEngine.Object.FindObjectOfType<ShootableWeapon>().Fire(GameObject.Find(path), head);
 		Engine.Frame();
 	}
 

@@ -29,12 +29,10 @@ public class MainMenuTests : GameTest
 		Tap("ZMainMenu(Clone)/Top/FreeCash");
 		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Popups/NoVideoReward"));
 
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Back();
 		Assert.Null(GameObject.Find("ZMainMenu(Clone)/Popups/NoVideoReward"));
 		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/WeaponShop"));
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
+		Back();
 		Assert.NotNull(GameObject.Find("ZMainMenu(Clone)/Main"));
 		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WeaponShop"));
 	}

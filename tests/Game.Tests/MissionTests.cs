@@ -1,15 +1,8 @@
-using Opsive.ThirdPersonController.Wrappers;
 using UnityEngine;
 using Xunit;
 
 public class MissionTests : GameTest
 {
-	static void Fire(string enemy, bool head = false)
-	{
-		Object.FindObjectOfType<ShootableWeapon>().Fire(GameObject.Find(enemy), head);
-		Engine.Frame();
-	}
-
 	static PlayerData Data { get { return PlayerDataController.Instance.playerData; } }
 
 	[Fact]

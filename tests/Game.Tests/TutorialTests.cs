@@ -1,4 +1,3 @@
-using Opsive.ThirdPersonController.Wrappers;
 using UnityEngine;
 using Xunit;
 using State = TutorialController.TutorialState;
@@ -12,30 +11,20 @@ public class TutorialTests : GameTest
 		foreach (string path in paths) Tap(path);
 	}
 
-	static void Fire(params string[] enemies)
+	static void Fires(params string[] enemies)
 	{
-		foreach (string enemy in enemies)
-		{
-			Object.FindObjectOfType<ShootableWeapon>().Fire(GameObject.Find(enemy), false);
-			Engine.Frame();
-		}
+		foreach (string enemy in enemies) Fire(enemy);
 	}
 
 	// Both waves (the mission-3 grenade thrower takes two shots), then on from the end screen.
 	static void WinMission()
 	{
-		Fire("Zombie1", "Zombie2", "Zombie2");
+		Fires("Zombie1", "Zombie2", "Zombie2");
 		Engine.Run(11);
-		Fire("Zombie3", "Boss", "Boss", "Boss");
+		Fires("Zombie3", "Boss", "Boss", "Boss");
 		Engine.Run(15);
 		Tap("MissionEndMenu(Clone)/MissionComplete/Continue");
 		Engine.Run(2);
-	}
-
-	static void Back()
-	{
-		Engine.PressKey(KeyCode.Escape);
-		Engine.Frame();
 	}
 
 	[Fact]

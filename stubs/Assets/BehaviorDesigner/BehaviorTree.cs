@@ -28,13 +28,6 @@ namespace BehaviorDesigner.Runtime
         {
             variables[name] = value;
         }
-
-        public object GetVariable(string name)
-        {
-            object value;
-            variables.TryGetValue(name, out value);
-            return value;
-        }
     }
 
     public class BehaviorTree : Behavior

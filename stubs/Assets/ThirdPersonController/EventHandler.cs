@@ -19,16 +19,6 @@ namespace Opsive.ThirdPersonController
             Add(obj, name, handler);
         }
 
-        public static void UnregisterEvent(object obj, string name, Action handler)
-        {
-            Remove(obj, name, handler);
-        }
-
-        public static void UnregisterEvent<T>(object obj, string name, Action<T> handler)
-        {
-            Remove(obj, name, handler);
-        }
-
         public static void ExecuteEvent(object obj, string name)
         {
             Action handler = Find(obj, name) as Action;
@@ -46,11 +36,6 @@ namespace Opsive.ThirdPersonController
         private static void Add(object obj, string name, Delegate handler)
         {
             s_Handlers[Tuple.Create(obj, name)] = Delegate.Combine(Find(obj, name), handler);
-        }
-
-        private static void Remove(object obj, string name, Delegate handler)
-        {
-            s_Handlers[Tuple.Create(obj, name)] = Delegate.Remove(Find(obj, name), handler);
         }
 
         private static Delegate Find(object obj, string name)

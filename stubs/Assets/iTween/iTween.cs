@@ -7,7 +7,7 @@ using UnityEngine;
 public class iTween : MonoBehaviour
 {
 	public enum EaseType { linear }
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, loop }
 
 	Hashtable args;
 	Action apply;
@@ -96,13 +96,7 @@ public class iTween : MonoBehaviour
 			return;
 		apply();
 		if (args["oncomplete"] != null)
-		{
-			GameObject to = (args["oncompletetarget"] as GameObject) ?? gameObject;
-			if (args["oncompleteparams"] != null)
-				to.SendMessage((string)args["oncomplete"], args["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
-			else
-				to.SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
-		}
+			((args["oncompletetarget"] as GameObject) ?? gameObject).SendMessage((string)args["oncomplete"], SendMessageOptions.DontRequireReceiver);
 		Destroy(this);
 	}
 }
