@@ -35,6 +35,7 @@ static class Program
 				case "tap":
 				case "send":
 				case "fire":
+					Engine.Starts();
 					GameObject target = GameObject.Find(words[1]);
 					if (target == null) { Console.WriteLine("no active object " + words[1]); break; }
 					// NGUI reaches an object through its collider, so a switched-off collider takes no touch.

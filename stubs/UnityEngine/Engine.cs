@@ -66,8 +66,7 @@ namespace UnityEngine
 			KeyValuePair<string, AsyncOperation>[] loads = asyncLoads.ToArray();
 			asyncLoads.Clear();
 			foreach (KeyValuePair<string, AsyncOperation> load in loads) { LoadScene(load.Key); load.Value.isDone = true; }
-			foreach (MonoBehaviour b in Live())
-				if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
+			Starts();
 			while (Time.fixedDeltaTime > 0f && Time.fixedNow + Time.fixedDeltaTime <= Time.now + Eps)
 			{
 				Time.fixedNow += Time.fixedDeltaTime;
@@ -80,6 +79,14 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.lastFrame < Time.frames) c.Step();
 			foreach (MonoBehaviour b in Live()) if (b.started && Runs(b)) Send(b, "LateUpdate");
 			FlushDestroys();
+		}
+
+		// The Starts that are due: objects made in one frame start before the next frame's input is handled, so
+		// the host and the tests call this before they pass input in.
+		public static void Starts()
+		{
+			foreach (MonoBehaviour b in Live())
+				if (!b.started && Runs(b)) { b.started = true; Send(b, "Start"); }
 		}
 
 		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && b.go.activeInHierarchy; }

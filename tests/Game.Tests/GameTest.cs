@@ -54,6 +54,7 @@ public abstract class GameTest : IDisposable
 
 	protected static void Tap(string path)
 	{
+		Engine.Starts();
 		GameObject target = GameObject.Find(path);
 		// A switched-off collider takes no touch.
 		Collider collider = target.GetComponent<Collider>();
@@ -71,6 +72,7 @@ public abstract class GameTest : IDisposable
 	// The player's shot at that object (or its head), as the host's fire command.
 	protected static void Fire(string path, bool head = false)
 	{
+		Engine.Starts();
 		UnityEngine.Object.FindObjectOfType<ShootableWeapon>().Fire(GameObject.Find(path), head);
 		Engine.Frame();
 	}
