@@ -271,14 +271,14 @@ public class GameManager : SingeltonBase<GameManager>
 	
 	public bool SubtractCash(int cash)
 	{
-		if (cash > UserPrefs.totalCash) 
+		if (cash > PlayerDataController.Instance.playerData.getPlayerCash()) 
 		{
 			GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.Instance.GetPreviousGameState ());
 			return false;
 		}
 		
-		UserPrefs.totalCash -= cash;
-		UserPrefs.Save();
+		PlayerDataController.Instance.playerData.setPlayerCash(-cash);
+		PlayerDataController.Instance.Save();
 		return true;
 	}
 	#endregion
@@ -304,7 +304,8 @@ public class GameManager : SingeltonBase<GameManager>
 	
 	public void AddHealthKits(int healthKits)
 	{
-		UserPrefs.totalHealthKits += healthKits;
+		PlayerDataController.Instance.playerData.setPlayerMedKits(healthKits);
+		PlayerDataController.Instance.Save();
 	}
 	
 	public void AddFreezers(int freezers)

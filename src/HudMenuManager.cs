@@ -130,8 +130,7 @@ public class HudMenuManager :IMenuManager
         {
             instructionLabel.text = string.Empty;
         }
-        // "+" stands in for the count when the player owns no kits.
-        healthKitLabel.GetComponent<UILabel>().text = UserPrefs.totalHealthKits > 0? UserPrefs.totalHealthKits.ToString(): "+";
+        setHealthKitLabel();
         if (sheildValue == 0)
         {
 		    // Same fixed size and sprite as setShieldSprite uses for an empty shield.
@@ -231,7 +230,8 @@ public class HudMenuManager :IMenuManager
 			break;
         case ButtonNames.ButtonName.HEALTHKIT:
             // The med-kit screen opens if the player owns any kit or can afford one kit.
-            if (UserPrefs.totalCash >= Constants.medicalKitSinglePrice || UserPrefs.totalHealthKits > 0)
+            PlayerData playerData = SingeltonBase<PlayerDataController>.Instance.playerData;
+            if (playerData.getPlayerCash() >= Constants.medicalKitSinglePrice || playerData.getPlayerMedKits() > 0)
             {
                 Object.Instantiate(Resources.Load("Menus_/MedicalKitScreen"));
             }
@@ -629,10 +629,10 @@ public class HudMenuManager :IMenuManager
     public void showMedicalKitTutorial()
     {
         // The tutorial grants one kit when none are owned and saves it.
-        if (UserPrefs.totalHealthKits <=0) {
-			UserPrefs.totalHealthKits = 1;
-			UserPrefs.Save();
-			healthKitLabel.GetComponent<UILabel>().text = UserPrefs.totalHealthKits > 0 ? UserPrefs.totalHealthKits.ToString() : "+";
+        if (SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerMedKits() <=0) {
+			SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerMedKits(1);
+			SingeltonBase<PlayerDataController>.Instance.Save();
+			setHealthKitLabel();
 		}
 		 // isStoryModeActive stays true until enableEnemy runs, 1.5 seconds after
 		 // hideMedicalKitTutorial.
@@ -675,10 +675,18 @@ public class HudMenuManager :IMenuManager
         {
             StartCoroutine(animateHealthKitConsumption(healthKitNo));
         }
+        setHealthKitLabel();
         if (UserPrefs.currentMissionNo == 7 && medicalKitTutorialShown)
         {
             SingeltonBase<MenuManager>.Instance.MedicalKitTutorial(false);
         }
+    }
+
+    // "+" stands in for the count when the player owns no kits.
+    void setHealthKitLabel()
+    {
+        int kits = SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerMedKits();
+        healthKitLabel.GetComponent<UILabel>().text = kits > 0 ? kits.ToString() : "+";
     }
 
     void activateEnemiesAfterRevive()

@@ -10,8 +10,10 @@ public class MedicalKitMenuManager : MonoBehaviour {
 
 	public void UseMedicalKit () {
 		// Kit number 0 tells the HUD the kit was bought, so it shows the price.
-		if (UserPrefs.totalHealthKits > 0) {
-			UserPrefs.totalHealthKits--;
+		PlayerData playerData = SingeltonBase<PlayerDataController>.Instance.playerData;
+		if (playerData.getPlayerMedKits () > 0) {
+			playerData.setPlayerMedKits (-1);
+			SingeltonBase<PlayerDataController>.Instance.Save ();
 			SingeltonBase<MenuManager>.Instance.RefillHealth (1);
 		} else if (SingeltonBase<GameManager>.Instance.SubtractCash (Constants.medicalKitSinglePrice)) {
 			SingeltonBase<MenuManager>.Instance.RefillHealth (0);

@@ -112,11 +112,10 @@ public class PlayerData  {
 	}
 
 	/// <summary>
-	/// Changes apply only while the count is above zero. Once it reaches 0, no call here changes
-	/// it.
+	/// A change that would take the count below zero is not applied.
 	/// </summary>
 	public void setPlayerMedKits(int value) {
-		if (PlayerMedKits > 0) {
+		if (PlayerMedKits + value >= 0) {
 						PlayerMedKits+=value;
 		}
 	}

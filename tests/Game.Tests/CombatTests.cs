@@ -68,17 +68,44 @@ public class CombatTests : GameTest
 		Assert.Equal(94, PlayerHealth);
 	}
 
-	[Fact]
-	public void AMedKitBoughtInTheMissionRefillsHealth()
+	static void UseMedKit()
 	{
-		StartGame();
-		StartMission(2);
-		Attack(2);
 		Tap("HUD/HealthKit");
 		Tap("MedicalKitScreen(Clone)/Use");
+	}
+
+	[Fact]
+	public void MedKitsFromTheInventoryAreUsedInTheMissionThenBoughtWithThePlayersCash()
+	{
+		StartGame();
+		PlayerData data = PlayerDataController.Instance.playerData;
+		Tap("ZMainMenu(Clone)/Main/Play");
+		Tap("ZMainMenu(Clone)/LevelMap/1");
+		Tap("ZMainMenu(Clone)/Inventory/MedKit");
+		Tap("ZMainMenu(Clone)/Inventory/Fight");
+		Engine.Run(3);
+		Assert.Equal("2", Label("HUD/HealthKit/Count"));
+		Attack(2);
+		UseMedKit();
 		Assert.Equal(100, PlayerHealth);
 		Assert.Equal(1f, HealthBar, 3);
-		Assert.Equal(15000 - 100, UserPrefs.totalCash);
+		Assert.Equal("1", Label("HUD/HealthKit/Count"));
 		Assert.Null(GameObject.Find("MedicalKitScreen(Clone)"));
+		UseMedKit();
+		Assert.Equal("+", Label("HUD/HealthKit/Count"));
+		Assert.Equal(50, data.getPlayerCash());
+		Tap("HUD/HealthKit");
+		Assert.Null(GameObject.Find("MedicalKitScreen(Clone)"));
+		Assert.Equal("No Cash available to buy Med-Kit", Label("HUD/Text"));
+		data.setPlayerCash(100);
+		UseMedKit();
+		Assert.Equal(50, data.getPlayerCash());
+
+		Restart();
+		Assert.Equal("50", Label("ZMainMenu(Clone)/Top/Cash"));
+		Tap("ZMainMenu(Clone)/Main/Play");
+		Tap("ZMainMenu(Clone)/LevelMap/1");
+		Tap("ZMainMenu(Clone)/Inventory/MedKit");
+		Assert.Equal("1", Label("ZMainMenu(Clone)/Inventory/MedKit/Total"));
 	}
 }

@@ -7,6 +7,7 @@ public class MissionsScreenTests : GameTest
 	public void PicksAMissionUnlocksItAndPlays()
 	{
 		StartGame();
+		PlayerDataController.Instance.playerData.setPlayerCash(50);
 		Tap("ZMainMenu(Clone)/Main/Store");
 		Tap("StoreMenu(Clone)/Missions");
 		Tap("LevelsScreen(Clone)/Back");
@@ -14,7 +15,7 @@ public class MissionsScreenTests : GameTest
 		Tap("LevelsScreen(Clone)/Levels/2");
 		Tap("LevelsScreen(Clone)/Play");
 		Tap("UnlockMissionScreen(Clone)/Ok");
-		Assert.Equal(15000 - 150, UserPrefs.totalCash);
+		Assert.Equal(0, PlayerDataController.Instance.playerData.getPlayerCash());
 		Assert.False(GameObject.Find("LevelsScreen(Clone)/Levels/2/lock"));
 		float energy = UserPrefs.userEnergy;
 		Tap("LevelsScreen(Clone)/Play");
@@ -26,13 +27,12 @@ public class MissionsScreenTests : GameTest
 	public void AMissionStaysLockedWithoutEnoughCash()
 	{
 		StartGame();
-		UserPrefs.totalCash = 100;
 		Tap("ZMainMenu(Clone)/Main/Store");
 		Tap("StoreMenu(Clone)/Missions");
 		Tap("LevelsScreen(Clone)/Levels/2");
 		Tap("LevelsScreen(Clone)/Play");
 		Tap("UnlockMissionScreen(Clone)/Ok");
-		Assert.Equal(100, UserPrefs.totalCash);
+		Assert.Equal(100, PlayerDataController.Instance.playerData.getPlayerCash());
 		Assert.False(MissionScreenStatus.LevelIsUnlocked(2, 0));
 		Assert.Equal(GameManager.GameState.MISSIONSSCREEN, GameManager.Instance.GetCurrentGameState());
 	}

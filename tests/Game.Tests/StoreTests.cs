@@ -7,19 +7,21 @@ public class StoreTests : GameTest
 	public void BuysAndEquipsAWeaponAndAShield()
 	{
 		StartGame();
+		PlayerDataController.Instance.playerData.setPlayerCash(2500);
 		Tap("ZMainMenu(Clone)/Main/Store");
 		Tap("StoreMenu(Clone)/Equip3");
 		Tap("BuyWeaponScreen(Clone)/Ok");
-		Assert.Equal(15000 - 1500, UserPrefs.totalCash);
 		Assert.Equal("EQUIP", Label("StoreMenu(Clone)/Equip3/Label"));
 		Tap("StoreMenu(Clone)/Equip3");
 		Assert.Equal("EQUIPPED", Label("StoreMenu(Clone)/Equip3/Label"));
 		Tap("StoreMenu(Clone)/Shield2/Buy2");
 		Tap("BuyEquipmentScreen(Clone)/Ok");
-		Assert.Equal(13500 - 1000, UserPrefs.totalCash);
 		Assert.Equal("EQUIPPED", Label("StoreMenu(Clone)/Shield2/Buy2/Label"));
+		Tap("StoreMenu(Clone)/Home");
+		Assert.Equal("100", Label("ZMainMenu(Clone)/Top/Cash"));
 
 		Restart();
+		Assert.Equal("100", Label("ZMainMenu(Clone)/Top/Cash"));
 		Tap("ZMainMenu(Clone)/Main/Store");
 		Assert.Equal("EQUIPPED", Label("StoreMenu(Clone)/Equip3/Label"));
 	}
@@ -28,11 +30,10 @@ public class StoreTests : GameTest
 	public void APurchaseWithoutEnoughCashChangesNothing()
 	{
 		StartGame();
-		UserPrefs.totalCash = 1400;
 		Tap("ZMainMenu(Clone)/Main/Store");
 		Tap("StoreMenu(Clone)/Equip3");
 		Tap("BuyWeaponScreen(Clone)/Ok");
-		Assert.Equal(1400, UserPrefs.totalCash);
+		Assert.Equal(100, PlayerDataController.Instance.playerData.getPlayerCash());
 		Assert.Equal("BUY", Label("StoreMenu(Clone)/Equip3/Label"));
 		Assert.Null(GameObject.Find("BuyWeaponScreen(Clone)"));
 		Assert.Equal(GameManager.GameState.STORE, GameManager.Instance.GetCurrentGameState());
