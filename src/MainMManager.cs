@@ -61,7 +61,7 @@ public class MainMManager : MonoBehaviour {
 			UserPrefs.lastPlayDateTime = System.DateTime.Now.ToBinary ().ToString ();
 			UserPrefs.Save ();
 		}
-		// A rank reached in the last mission is shown once, when the main menu opens; closing the
+		// A rank reached in a mission is shown when the main menu next opens; closing the
 		// panel pays its rewards.
 		if (SingeltonBase<PlayerRankController>.Instance.isRankUp) {
 			ShowSubScreen (SUB_SCREEN_NAMES.RANK_UP.GetHashCode ());

@@ -35,16 +35,12 @@ public class PlayerRankController : SingeltonBase<PlayerRankController>
         {
             if (SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerExperiencePoints() >= rankData[SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank()].ExperiencePoints)
             {
-                // Rises by at most one rank per call, even if several thresholds are passed. At
-                // rank 10, isRankUp is left unchanged.
+                // Rises by at most one rank per call, even if several thresholds are passed.
+                // isRankUp stays set until the main menu's rank-up panel pays the rewards.
                 SingeltonBase<PlayerDataController>.Instance.playerData.incrementRank();
 				currentRank= SingeltonBase<PlayerDataController>.Instance.playerData.getPlayerRank();
 				isRankUp = true;
 				
-			}
-			else
-			{
-				isRankUp = false;
 			}
 		}
 	}

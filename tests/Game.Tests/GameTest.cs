@@ -77,6 +77,17 @@ public abstract class GameTest : IDisposable
 		Engine.Frame();
 	}
 
+	// Both waves (the mission-3 grenade thrower takes two shots), then on from the end screen.
+	protected static void WinMission()
+	{
+		foreach (string enemy in new string[] { "Zombie1", "Zombie2", "Zombie2" }) Fire(enemy);
+		Engine.Run(11);
+		foreach (string enemy in new string[] { "Zombie3", "Boss", "Boss", "Boss" }) Fire(enemy);
+		Engine.Run(15);
+		Tap("MissionEndMenu(Clone)/MissionComplete/Continue");
+		Engine.Run(2);
+	}
+
 	protected static string Label(string path)
 	{
 		return GameObject.Find(path).GetComponent<UILabel>().text;

@@ -115,4 +115,25 @@ public class MissionTests : GameTest
 		Assert.Equal(100 + 500, Data.getPlayerCash());
 		Assert.Equal(100 + 215 + 20, Data.getPlayerGold());
 	}
+
+	[Fact]
+	public void ARankReachedInAMissionThatRunsIntoTheNextIsPaidWhenTheMenusOpen()
+	{
+		StartGame();
+		Data.setPlayerExperiencePoints(150);
+		int bullets = Data.GunsList[Data.PlayerEquippedGunID - 1].totalBullets;
+		StartMission(2);
+		WinMission();
+		Assert.Equal(2, Data.getPlayerRank());
+		WinMission();
+		Assert.Equal("2", Label("ZMainMenu(Clone)/Popups/RankUp/Rank"));
+		long gold = Data.getPlayerGold();
+		Tap("ZMainMenu(Clone)/Popups/RankUp/Ok");
+
+		Restart();
+		Assert.Equal(100 + 500, Data.getPlayerCash());
+		Assert.Equal(gold + 20, Data.getPlayerGold());
+		Assert.Equal(bullets + 50, Data.GunsList[Data.PlayerEquippedGunID - 1].totalBullets);
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)/Popups/RankUp"));
+	}
 }

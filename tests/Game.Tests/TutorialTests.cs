@@ -11,22 +11,6 @@ public class TutorialTests : GameTest
 		foreach (string path in paths) Tap(path);
 	}
 
-	static void Fires(params string[] enemies)
-	{
-		foreach (string enemy in enemies) Fire(enemy);
-	}
-
-	// Both waves (the mission-3 grenade thrower takes two shots), then on from the end screen.
-	static void WinMission()
-	{
-		Fires("Zombie1", "Zombie2", "Zombie2");
-		Engine.Run(11);
-		Fires("Zombie3", "Boss", "Boss", "Boss");
-		Engine.Run(15);
-		Tap("MissionEndMenu(Clone)/MissionComplete/Continue");
-		Engine.Run(2);
-	}
-
 	[Fact]
 	public void TheTutorialRunsFromPlayThroughTheFirstMissionsAndTheShopToDoneAndStaysDone()
 	{
@@ -43,7 +27,8 @@ public class TutorialTests : GameTest
 		Tap("MissionEndMenu(Clone)/RateUs1/No");
 		Engine.Run(2);
 		Assert.Equal((int)State.WEAPON_SCREEN_STEP, PlayerDataController.Instance.playerData.tutorialState);
-
+		// Rank 2, reached in mission 2.
+		Tap(Menu + "Popups/RankUp/Ok");
 		Back();
 		Taps(Menu + "Main/Weapons", Menu + "WeaponShop/Guns/Gun9", Menu + "WeaponShop/Buy", Menu + "Popups/ConfirmBuyWeapon/Yes",
 			Menu + "WeaponShop/Upgrade", Menu + "Popups/ConfirmBuyWeapon/Yes");
