@@ -69,6 +69,14 @@ public class HealthManager : MonoBehaviour
 				UserPrefs.health = health < 0 ? 0 : health;
 				MenuManager.Instance.setHealthBar(currenthealth);
 
+				// Mission 7 teaches the med-kit once, the first time a hit leaves the player alive at
+				// the HUD's low-health mark.
+				if (UserPrefs.currentMissionNo == 7 && !medicalKitTutorialShown && health > 0 && health <= 25)
+				{
+					medicalKitTutorialShown = true;
+					MenuManager.Instance.MedicalKitTutorial(true);
+				}
+
 				bool reviveStarted = false;
 
 				// Setting isStoryModeActive and isReviveShown below stops a second death from

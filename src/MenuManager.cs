@@ -369,6 +369,11 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void MedicalKitTutorial(bool show)
     {
+        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
+
+        GameObject menu = list[1] as GameObject;
+        if (show) menu.GetComponent<HudMenuManager>().showMedicalKitTutorial();
+        else menu.GetComponent<HudMenuManager>().hideMedicalKitTutorial();
     }
 
     public void bloodAnimation()

@@ -68,6 +68,31 @@ public class CombatTests : GameTest
 		Assert.Equal(94, PlayerHealth);
 	}
 
+	[Fact]
+	public void MissionSevensMedKitTutorialOpensOnceAtLowHealthAndItsKitRefills()
+	{
+		StartGame();
+		PlayerDataController.Instance.playerData.setPlayerMedKits(-1);
+		StartMission(7);
+		Attack(9);
+		Assert.Equal(28, PlayerHealth);
+		Assert.Null(GameObject.Find("TutorialMedicalKitScreen(Clone)"));
+		Attack(1);
+		Assert.NotNull(GameObject.Find("TutorialMedicalKitScreen(Clone)"));
+		Assert.Equal("1", Label("HUD/HealthKit/Count"));
+		Assert.True(ModeController.isStoryModeActive);
+		Tap("TutorialMedicalKitScreen(Clone)/Use");
+		Assert.Equal(100, PlayerHealth);
+		Assert.Null(GameObject.Find("TutorialMedicalKitScreen(Clone)"));
+		Engine.Run(1);
+		Assert.True(ModeController.isStoryModeActive);
+		Engine.Run(0.5f);
+		Assert.False(ModeController.isStoryModeActive);
+		Attack(10);
+		Assert.Equal(20, PlayerHealth);
+		Assert.Null(GameObject.Find("TutorialMedicalKitScreen(Clone)"));
+	}
+
 	static void UseMedKit()
 	{
 		Tap("HUD/HealthKit");
