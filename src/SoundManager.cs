@@ -492,9 +492,12 @@ public class SoundManager : SingeltonBase<SoundManager> {
     {
         gamePlayEffectsSource.PlayOneShot(typeWriterShort);
     }
+    // Both apply the sound setting as Start does: the effects and player sources and the listener.
     void MuteSound()
     {
         gamePlayEffectsSource.mute = true;
+        playerAudioSource.mute = true;
+        AudioListener.volume = 0;
     }
     void UnMuteSound()
     {
@@ -503,6 +506,8 @@ public class SoundManager : SingeltonBase<SoundManager> {
         if (UserPrefs.isSoundEnabled)
         {
             gamePlayEffectsSource.mute = false;
+            playerAudioSource.mute = false;
+            AudioListener.volume = 1;
         }
     }
     void MuteMusic()

@@ -156,6 +156,7 @@ public class UserPrefs : MonoBehaviour {
 		PlayerPrefs.SetInt("currentMissionNo",currentMissionNo);
 		
 		PlayerPrefs.SetInt("levelNo",levelNo);	
+		PlayerPrefs.SetInt("welcomeBackRewardLevel",welcomeBackRewardLevel);
 		PlayerPrefs.SetInt("selectedWeapon",selectedWeapons[0]);
 
 		// Writes to disk now rather than waiting for the app to quit.
@@ -190,6 +191,7 @@ public class UserPrefs : MonoBehaviour {
 			totalEnemiesKilled = PlayerPrefs.GetInt("totalEnemiesKilled", totalEnemiesKilled);
 			lastPlayedLevel = PlayerPrefs.GetInt("lastPlayedLevel", lastPlayedLevel);
 			currentMissionNo = PlayerPrefs.GetInt("currentMissionNo", currentMissionNo);
+			welcomeBackRewardLevel = PlayerPrefs.GetInt("welcomeBackRewardLevel", welcomeBackRewardLevel);
 
 		}
 	}

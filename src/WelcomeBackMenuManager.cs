@@ -25,6 +25,7 @@ public class WelcomeBackMenuManager : MonoBehaviour {
             SingeltonBase<PlayerDataController>.Instance.playerData.setPlayerCash(Constants.welcomBackRewards[UserPrefs.welcomeBackRewardLevel].cashAmount);
             SingeltonBase<PlayerDataController>.Instance.Save();
             UserPrefs.welcomeBackRewardLevel++;
+            UserPrefs.Save();
         }
             // The panel closes and the main screen refreshes even when no reward was given.
             gameObject.SetActive(false);

@@ -22,6 +22,28 @@ public class MainMenuTests : GameTest
 	}
 
 	[Fact]
+	public void SoundSwitchedOnAfterALaunchWithSoundOffIsHeardAndOffAgainSilencesAll()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Settings");
+		Tap("SettingsMenu(Clone)/Sound");
+		Tap("SettingsMenu(Clone)/Ok");
+
+		Restart();
+		SoundManager sound = SoundManager.Instance;
+		Assert.Equal(0f, AudioListener.volume);
+		Tap("ZMainMenu(Clone)/Main/Settings");
+		Tap("SettingsMenu(Clone)/Sound");
+		Assert.Equal(1f, AudioListener.volume);
+		Assert.False(sound.gamePlayEffectsSource.mute);
+		Assert.False(sound.playerAudioSource.mute);
+		Tap("SettingsMenu(Clone)/Sound");
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.True(sound.gamePlayEffectsSource.mute);
+		Assert.True(sound.playerAudioSource.mute);
+	}
+
+	[Fact]
 	public void BackKeyClosesThePopupThenReturnsToTheMainScreen()
 	{
 		StartGame();
@@ -37,13 +59,18 @@ public class MainMenuTests : GameTest
 		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WeaponShop"));
 	}
 
+	static void LastPlayedTwoDaysAgo()
+	{
+		PlayerPrefs.SetString("lastPlayDateTime", DateTime.Now.AddDays(-2).ToBinary().ToString());
+		PlayerPrefs.Save();
+	}
+
 	[Fact]
-	public void PlayerBackAfterADayIsRewardedOnce()
+	public void PlayerBackAfterADayIsRewardedOnceAndMoreTheNextTime()
 	{
 		StartGame();
 		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WelcomeBack"));
-		PlayerPrefs.SetString("lastPlayDateTime", DateTime.Now.AddDays(-2).ToBinary().ToString());
-		PlayerPrefs.Save();
+		LastPlayedTwoDaysAgo();
 
 		Restart();
 		Tap("ZMainMenu(Clone)/WelcomeBack/Okay");
@@ -51,5 +78,11 @@ public class MainMenuTests : GameTest
 		Assert.Equal("600", Label("ZMainMenu(Clone)/Top/Cash"));
 		Restart();
 		Assert.Null(GameObject.Find("ZMainMenu(Clone)/WelcomeBack"));
+		LastPlayedTwoDaysAgo();
+
+		Restart();
+		Engine.Frame();
+		Assert.Equal("1000", Label("ZMainMenu(Clone)/WelcomeBack/Cash"));
+		Assert.Equal("100", Label("ZMainMenu(Clone)/WelcomeBack/Gold"));
 	}
 }
