@@ -38,4 +38,16 @@ public class StoreTests : GameTest
 		Assert.Null(GameObject.Find("BuyWeaponScreen(Clone)"));
 		Assert.Equal(GameManager.GameState.STORE, GameManager.Instance.GetCurrentGameState());
 	}
+
+	[Fact]
+	public void TheStoreOpenedAgainRightAfterTheBackKeyReplacesTheMainMenu()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Back();
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Engine.Run(0.5f);
+		Assert.NotNull(GameObject.Find("StoreMenu(Clone)"));
+		Assert.Null(GameObject.Find("ZMainMenu(Clone)"));
+	}
 }
