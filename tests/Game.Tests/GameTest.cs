@@ -77,12 +77,17 @@ public abstract class GameTest : IDisposable
 		Engine.Frame();
 	}
 
+	static void Fires(params string[] enemies)
+	{
+		foreach (string enemy in enemies) Fire(enemy);
+	}
+
 	// Both waves (the mission-3 grenade thrower takes two shots), then on from the end screen.
 	protected static void WinMission()
 	{
-		foreach (string enemy in new string[] { "Zombie1", "Zombie2", "Zombie2" }) Fire(enemy);
+		Fires("Zombie1", "Zombie2", "Zombie2");
 		Engine.Run(11);
-		foreach (string enemy in new string[] { "Zombie3", "Boss", "Boss", "Boss" }) Fire(enemy);
+		Fires("Zombie3", "Boss", "Boss", "Boss");
 		Engine.Run(15);
 		Tap("MissionEndMenu(Clone)/MissionComplete/Continue");
 		Engine.Run(2);

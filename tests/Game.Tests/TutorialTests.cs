@@ -27,6 +27,7 @@ public class TutorialTests : GameTest
 		Tap("MissionEndMenu(Clone)/RateUs1/No");
 		Engine.Run(2);
 		Assert.Equal((int)State.WEAPON_SCREEN_STEP, PlayerDataController.Instance.playerData.tutorialState);
+
 		// Rank 2, reached in mission 2.
 		Tap(Menu + "Popups/RankUp/Ok");
 		Back();
