@@ -810,8 +810,8 @@ public class EnemyController : MonoBehaviour {
 
         public void setAttackPosition()
         {
-            // The integer Random.Range excludes its upper bound, so the result is 1 or 2.
-            int result = UnityEngine.Random.Range(1, 3);
+            // The integer Random.Range excludes its upper bound, so the result is 1, 2 or 3.
+            int result = UnityEngine.Random.Range(1, 4);
             switch (result)
             {
                 case 1:

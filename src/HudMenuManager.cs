@@ -326,7 +326,7 @@ public class HudMenuManager :IMenuManager
             targetsCount[0] = targetsCount[0] + 1;
             target1.GetComponent<UILabel>().text = targetsCount[0] + " / " + MissionManager.mission[UserPrefs.currentMissionNo - 1].Targets[0];
         }
-        else if (isKilled && name == MissionManager.mission[UserPrefs.currentMissionNo - 1].DinoNames[1] && targetsCount[1] != int.Parse(MissionManager.mission[UserPrefs.currentMissionNo - 1].Targets[1]))
+        else if (isKilled && targetsCount.Length > 1 && name == MissionManager.mission[UserPrefs.currentMissionNo - 1].DinoNames[1] && targetsCount[1] != int.Parse(MissionManager.mission[UserPrefs.currentMissionNo - 1].Targets[1]))
         {
             targetsCount[1] = targetsCount[1] + 1;
             target2.GetComponent<UILabel>().text = targetsCount[1] + " / " + MissionManager.mission[UserPrefs.currentMissionNo - 1].Targets[1];
@@ -832,15 +832,15 @@ public class HudMenuManager :IMenuManager
         // angle uses the left, and 120 or more uses the centre.
         if (angle >= 0 && angle <=60)
         {
-            scratch.transform.localPosition = new Vector3(rightScratchPos, scratch.transform.position.y, scratch.transform.position.z);
+            scratch.transform.localPosition = new Vector3(rightScratchPos, scratch.transform.localPosition.y, scratch.transform.localPosition.z);
         }
         else if(angle > 60 && angle < 120 || angle < 0)
         {
-            scratch.transform.localPosition = new Vector3(leftScratchPos, scratch.transform.position.y, scratch.transform.position.z);
+            scratch.transform.localPosition = new Vector3(leftScratchPos, scratch.transform.localPosition.y, scratch.transform.localPosition.z);
         }
         else if(angle >= 120)
         {
-            scratch.transform.localPosition = new Vector3(centreScratchPos,scratch.transform.position.y,scratch.transform.position.z);
+            scratch.transform.localPosition = new Vector3(centreScratchPos,scratch.transform.localPosition.y,scratch.transform.localPosition.z);
         }
     }
 

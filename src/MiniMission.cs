@@ -91,8 +91,8 @@ public class MiniMission : MonoBehaviour
 
 	void Start()
 	{
-		// The short delay lets waves call registerWave first. With no wave registered,
-		// enemyWaveList[0] throws.
+		// The short delay lets waves call registerWave first. An empty stage completes at once
+		// instead.
 		Invoke("startMovingZombies", 0.01f);
 	}
 	
@@ -185,7 +185,7 @@ public class MiniMission : MonoBehaviour
 
 
 		//------ Cover Points
-		if (!doOne  && FindObjectOfType<MiniMission>().coverPoints.Count >= 2 ) {
+		if (!doOne  && coverPoints.Count >= 2 ) {
 						coverPoints.RemoveAt (0);
 						StartCoroutine (WaitNdo ());
 						// The barrier becomes the first respawn location.
@@ -215,10 +215,9 @@ public class MiniMission : MonoBehaviour
 
         yield return new WaitForSeconds(1.5f);
 		// Point 0 was removed before this coroutine started, so this is the next cover point.
-		SingeltonBase<GameplayController>.Instance.playerMovement_Script.destination = FindObjectOfType<MiniMission>().coverPoints[0].transform;
+		SingeltonBase<GameplayController>.Instance.playerMovement_Script.destination = coverPoints[0].transform;
 		SingeltonBase<GameplayController>.Instance.playerMovement_Script.target = SingeltonBase<GameplayController>.Instance.playerMovement_Script.destination;
-		// Facing is taken from this stage's position, not the player's position.
-		SingeltonBase<GameplayController>.Instance.player.transform.rotation = Quaternion.LookRotation(SingeltonBase<GameplayController>.Instance.playerMovement_Script.target.transform.position - this.transform.position);
+		SingeltonBase<GameplayController>.Instance.player.transform.rotation = Quaternion.LookRotation(SingeltonBase<GameplayController>.Instance.playerMovement_Script.target.transform.position - SingeltonBase<GameplayController>.Instance.player.transform.position);
 		SingeltonBase<GameplayController>.Instance.playerMovement_Script.DoVault();
 
         yield return new WaitForSeconds(1.5f);
@@ -257,9 +256,8 @@ public class MiniMission : MonoBehaviour
 	
 	IEnumerator openDoor_BossLevel(int id)
 	{
-		doorManager.OpenDoor(id);
-		// The wait comes after the door opens, so it delays nothing.
 		yield return new WaitForSeconds(enemyWaveList[1].timeToOpenDoor);		
+		doorManager.OpenDoor(id);
 	}
 
 	/// <summary>
@@ -291,6 +289,11 @@ public class MiniMission : MonoBehaviour
 
 	public void startMovingZombies()
 	{
+		if (isEmpty)
+		{
+			openifEmptyMission();
+			return;
+		}
 		enemyWaveList[0].ActivateWave();
 	}
 	

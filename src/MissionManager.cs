@@ -216,11 +216,9 @@ public class MissionManager : MonoBehaviour {
 					player.transform.rotation=startRotationObject.transform.rotation;
 				}
 			
-
+				player.transform.position=startingPosition.position;
 			}
 		
-			// This needs a Player-tagged object and a PlayerPosition-tagged object in the scene.
-			player.transform.position=startingPosition.position;
 			
 		}
 

@@ -185,7 +185,7 @@ public class ModeController : MonoBehaviour{
 		Instantiate (Resources.Load ("effects/impactFlesh"), UserPrefs.hitRaycastPoint, UserPrefs.firePoint.transform.rotation);
 		SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.LAST_BULLET_HIT_SOUND);
 		if (bloodEffect) {
-			Quaternion rot = UserPrefs.firePoint.transform.rotation;
+			Vector3 rot = UserPrefs.firePoint.transform.rotation.eulerAngles;
 			bloodEffect.transform.rotation = Quaternion.Euler(rot.x,-rot.y, rot.z); 
 			bloodEffect.transform.position = UserPrefs.hitRaycastPoint;
 		}

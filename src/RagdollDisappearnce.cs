@@ -20,9 +20,11 @@ public class RagdollDisappearnce : MonoBehaviour {
 		for(int j = 0;j<meshRenderes.Length;j++){
 			MeshMaterialsList = meshRenderes[j].materials;
 			for (int i = 0; i < materialsList.Length; i++) {
-				// Instanced copies keep the fade from changing the shared materials. Each renderer
-				// needs at least materialsList.Length material slots.
+				// Instanced copies keep the fade from changing the shared materials; the copies of an
+				// earlier activation are destroyed. Each renderer needs at least materialsList.Length
+				// material slots.
 				Material mat = Instantiate(materialsList[i]) as Material;
+				Destroy(MeshMaterialsList[i]);
 				MeshMaterialsList[i] = mat;
 				MeshMaterialsList[i].color = new Color(MeshMaterialsList[i].color.r,MeshMaterialsList[i].color.g,MeshMaterialsList[i].color.b,alpha);
 			}
@@ -36,8 +38,9 @@ public class RagdollDisappearnce : MonoBehaviour {
 		   // Time.deltaTime is the fixed step.
 		   alpha -= speed * Time.deltaTime;
 			for(int j = 0;j<meshRenderes.Length;j++){
-				for (int i = 0; i < MeshMaterialsList.Length; i++) {
-					MeshMaterialsList[i].color = new Color(MeshMaterialsList[i].color.r,MeshMaterialsList[i].color.g,MeshMaterialsList[i].color.b,alpha);
+				Material[] materials = meshRenderes[j].materials;
+				for (int i = 0; i < materials.Length; i++) {
+					materials[i].color = new Color(materials[i].color.r,materials[i].color.g,materials[i].color.b,alpha);
 				}
 			}
 		}

@@ -140,9 +140,6 @@ public class TutorialHelperScript : MonoBehaviour
 	/// </summary>
 	void manageNextTutorialStepInGamePlay ()
 	{
-		if (isEnableZombies) {
-			hudMenuManager.showTutorialInfoDialog ("Anna is stuck in an island full of alligators. You have to save her from the alligators!");
-		}
 		TutorialController.instance.currentState = nextState;
 		backCollider.SetActive (false);
 		if (item2) {

@@ -14,7 +14,7 @@ public class Walk : EnemyState {
 
 	// Use this for initialization
 	void Start () {
-		enemy = this.enemy.gameObject;
+		enemy = this.gameObject;
 		enemyController = enemy.GetComponent<EnemyController>();
 	}
 
@@ -30,6 +30,7 @@ public class Walk : EnemyState {
 	public override void execute(GameObject enemy)
 	{
 		EnemyController enemyC = enemy.GetComponent<EnemyController>();
+		enemyController = enemyC;
 		enemyC.Agent.enabled = true;
 		enemyC.Agent.ResetPath();
 
@@ -42,7 +43,7 @@ public class Walk : EnemyState {
 
 	/// <summary>
 	/// Picks one of MAX_RANDOM_WALK walk variants, then plays the WALK state through
-	/// enemyController as set in Start.
+	/// enemyController as set in execute.
 	/// </summary>
 	void animate (CharacterAnimationController.ICharacterAnimationController AnimController)
 	{

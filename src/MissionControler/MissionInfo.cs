@@ -62,6 +62,7 @@ namespace MissionControler {
 			this.name = name;
 			this.totalTime = totalTime;
 			this.missionType = type;
+			this.isNavigationActive = isNavigationActive;
 			this.time = time;
 			// There is no position parameter, so this assigns the field to itself and it stays at
 			// its default.

@@ -15,6 +15,7 @@ public class MissionTests : GameTest
 		Assert.NotNull(GameObject.Find("Zombie1"));
 		Assert.Null(GameObject.Find("Zombie3"));
 		Assert.Equal(2, MissionManager.currentMission.TotalEnemiesToKill);
+		Assert.True(MissionManager.currentMission.IsNavigationActive);
 	}
 
 	[Fact]
