@@ -75,9 +75,11 @@ public class ObjectPoolNew : MonoBehaviour
 				if (!onlyPooled)
 				{
 					Debug.Log("Not Pooled.......");
-					// The fresh instance keeps the "(Clone)" name, so PoolObject will not take it
-					// back later, and position is not applied to it.
-					return UnityEngine.Object.Instantiate(this.objectPrefabs[i]) as GameObject;
+					// The fresh instance takes the prefab name, as the pooled copies do, so PoolObject
+					// takes it back later.
+					GameObject gameObject3 = UnityEngine.Object.Instantiate(this.objectPrefabs[i], position, this.objectPrefabs[i].transform.rotation) as GameObject;
+					gameObject3.name = gameObject.name;
+					return gameObject3;
 				}
 				break;
 			}

@@ -15,8 +15,6 @@ public class PlayerCapacityController : MonoBehaviour {
 	private string weaponName = "Bullet";
 	public int capacity = 50;
 	public int id = 1;
-	[UnityEngine.HideInInspector]
-	[UnityEngine.SerializeField]
 	void Start () {
 		CapacityList.Add(this);
 	}

@@ -85,11 +85,15 @@ public class PlayerDataController : SingeltonBase<PlayerDataController> {
 			BinaryFormatter bf = new BinaryFormatter();
 			// The binder limits which types the formatter may create from the file.
 			bf.Binder = new PlayerDataBinder();
-			FileStream file = File.Open(Application.persistentDataPath + DataFileName,FileMode.Open);
-			// Loaded data fully replaces the defaults, so later Inspector edits to GunsList do not
-			// reach an existing save.
-			playerData = (PlayerData)bf.Deserialize(file);
-			file.Close();
+			using (FileStream file = File.Open(Application.persistentDataPath + DataFileName,FileMode.Open)) {
+				// Loaded data fully replaces the defaults, so later Inspector edits to GunsList do not
+				// reach an existing save. A save that cannot be read starts again from the defaults.
+				try {
+					playerData = (PlayerData)bf.Deserialize(file);
+				} catch (SerializationException) {
+					SetDefaultData();
+				}
+			}
 			RestoreData();
 		}else {
 			// No file means a first run.
@@ -108,7 +112,7 @@ public class PlayerDataController : SingeltonBase<PlayerDataController> {
 					return allowedType;
 				}
 			}
-			// This exception propagates out of Load.
+			// Load catches this exception and starts from the defaults.
 			throw new SerializationException("Unexpected type in save data: " + typeName);
 		}
 	}

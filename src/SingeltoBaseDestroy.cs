@@ -36,7 +36,7 @@ public class SingeltoBaseDestroy<T> : MonoBehaviour where T : Component
         {
 			_instance = this as T;
 		}
-        else
+        else if (_instance != this)
         {
             Destroy (gameObject);
         }

@@ -532,9 +532,7 @@ public class SoundManager : SingeltonBase<SoundManager> {
     }
     void ZombieDeathSound()
     {
-        // getRandomNumber(1) always yields 1, so the second element is always chosen and
-        // enemyDeathSounds needs at least two clips.
-        gamePlayEffectsSource.PlayOneShot(enemyDeathSounds[getRandomNumber(1)]);
+        gamePlayEffectsSource.PlayOneShot(enemyDeathSounds[Random.Range(0, enemyDeathSounds.Length)]);
     }
     void CivilianShoutSound()
     {
@@ -560,9 +558,9 @@ public class SoundManager : SingeltonBase<SoundManager> {
     void GamePlayBGSound()
     {
         int soundIndex = UnityEngine.Random.Range(0, gamePlayBGSound.Length);
-        // Plays a randomly chosen gameplay track as a one-shot on the effects source rather than
-        // as looping music.
-        gamePlayEffectsSource.PlayOneShot(gamePlayBGSound[soundIndex]);
+        // Plays a randomly chosen gameplay track as the music.
+        GetComponent<AudioSource>().clip = gamePlayBGSound[soundIndex];
+        GetComponent<AudioSource>().Play();
     }
 
     void GunReloadSound()
@@ -590,9 +588,8 @@ public class SoundManager : SingeltonBase<SoundManager> {
     }
     void letsDoThis()
     {
-        // Range excludes its maximum, so with Length - 1 as the bound the last clip is never
-        // picked; a one-clip array always gives index 0.
-        int totalSoundClips = MissionStartSounds.Length - 1;
+        // Range excludes its maximum, so Length as the bound lets every clip be picked.
+        int totalSoundClips = MissionStartSounds.Length;
         int randomSound = Random.Range(0, totalSoundClips);
         gamePlayEffectsSource.PlayOneShot(MissionStartSounds[randomSound]);
     }

@@ -9,8 +9,8 @@ namespace UnityEngine
 	public enum HideFlags { None = 0, HideAndDontSave = 61 }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public sealed class SerializeField : Attribute { }
-	public sealed class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 
 	public class Object
 	{

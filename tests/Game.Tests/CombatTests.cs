@@ -48,6 +48,18 @@ public class CombatTests : GameTest
 	}
 
 	[Fact]
+	public void MoreShotsAtOnceThanThePoolHoldsAllReturnToIt()
+	{
+		StartGame();
+		StartMission(2);
+		for (int i = 0; i < 4; i++) GameObject.Find("Zombie1").SendMessage("Attack");
+		Engine.Run(1);
+		Assert.Equal(100 - 4 * 6, PlayerHealth);
+		Assert.Null(GameObject.Find("EnemyBullet(Clone)"));
+		Assert.Equal(4, ObjectPoolNew.instance.pooledObjects[0].Count);
+	}
+
+	[Fact]
 	public void ArmourTakesTheHitsUntilItIsSpent()
 	{
 		StartGame();

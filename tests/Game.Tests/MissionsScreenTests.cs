@@ -21,6 +21,11 @@ public class MissionsScreenTests : GameTest
 		Tap("LevelsScreen(Clone)/Play");
 		Assert.Equal(energy - 1, UserPrefs.userEnergy);
 		Assert.Equal(2, UserPrefs.lastPlayedLevel);
+		Engine.Run(1);
+
+		Restart();
+		Assert.Equal(2, UserPrefs.lastPlayedLevel);
+		Assert.Equal(2, UserPrefs.currentMissionNo);
 	}
 
 	[Fact]

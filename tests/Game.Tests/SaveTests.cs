@@ -23,4 +23,19 @@ public class SaveTests : GameTest
 		Assert.Equal("60", Label("ZMainMenu(Clone)/Top/Cash"));
 		Assert.Equal("3", Label("ZMainMenu(Clone)/Top/Rank"));
 	}
+
+	// A save cut short starts the game on the defaults and is written again.
+	[Fact]
+	public void ATruncatedSaveStartsFromTheDefaults()
+	{
+		StartGame();
+		string save = Path.Combine(saveFolder, "zombiehuntindata.dat");
+		byte[] bytes = File.ReadAllBytes(save);
+		File.WriteAllBytes(save, bytes[..(bytes.Length / 2)]);
+
+		Restart();
+		Assert.Equal("100", Label("ZMainMenu(Clone)/Top/Gold"));
+		Assert.Equal(10, PlayerDataController.Instance.playerData.GunsList.Length);
+		Assert.True(File.ReadAllBytes(save).Length == bytes.Length);
+	}
 }
