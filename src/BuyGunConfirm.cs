@@ -40,7 +40,7 @@ public class BuyGunConfirm : MonoBehaviour
 				{
 					this.PriceLabel.text = this.weaponManager.weaponScreenStatsController.getGunCashPrice(playerGunSerialized).ToString();
 					this.messageLabel.text = "Buy this Gun?";
-					this.priceIcon.spriteName = "gold";
+					this.priceIcon.spriteName = "cgold";
 				}
 				else
 				{

@@ -91,8 +91,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     public void ReloadCurrentMenu()
     {
 
-        // Needs currentMenu >= 1. At 0, the index -1 throws IndexOutOfRangeException.
-        Destroy(GameObject.FindGameObjectWithTag(MenusArray[currentMenu - 1].name));
+        Destroy(GameObject.FindGameObjectWithTag(MenusArray[currentMenu].name));
         Resources.UnloadUnusedAssets();
         Instantiate(MenusArray[currentMenu]);
 
@@ -197,6 +196,7 @@ public class MenuManager : SingeltonBase<MenuManager>
                 GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.MAINMENU);
                 break;
             case GameManager.GameState.UNLOCKMISSION:
+                Deregister(GameManager.GameState.UNLOCKMISSION);
                 InstantiateMenuScreen("Loading");
                 Application.LoadLevelAsync("MenusScene");
                 break;
@@ -218,6 +218,7 @@ public class MenuManager : SingeltonBase<MenuManager>
                 break;
             case GameManager.GameState.RATEUS:
                 Destroy(menu);
+                Deregister(GameManager.GameState.RATEUS);
                 InstantiateMenuScreen("Loading");
                 Application.LoadLevelAsync("MenusScene");
                 // The end screens reached from RATEUS freeze time through SwitchMenu, so time is

@@ -378,6 +378,7 @@ public GameObject comboKillBonus;
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.brilaro.commandosimulator");
 		}
 		UserPrefs.isRatesUS = true;
+		UserPrefs.Save ();
 		SingeltonBase<GameManager>.Instance.SubmitAchievement ();
 		
 		

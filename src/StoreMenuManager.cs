@@ -114,12 +114,6 @@ public class StoreMenuManager : IMenuManager {
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYEQUIPMENT);
 			StoreMenuStatus switchOffTutorial =FindObjectOfType(typeof(StoreMenuStatus)) as StoreMenuStatus;
 			if(switchOffTutorial){switchOffTutorial.switchOffTutorialState ();}	
-				Debug.LogError ("Reminder Remove Test Code");
-				if(EquipNo==1){
-						UserPrefs.EquipedBinocolar=RadarController.BINOCOLAR_DEVICES.BASIC.GetHashCode();
-				}else if(EquipNo==2){
-						UserPrefs.EquipedBinocolar=RadarController.BINOCOLAR_DEVICES.ADCANCE.GetHashCode();
-				}
 			break;
 		}
 		case ButtonNames.ButtonName.BUYSHIELD:
@@ -145,15 +139,6 @@ public class StoreMenuManager : IMenuManager {
 				ParameterValues.Add(EC1CurrencyImage);
 				ParameterValues.Add(amount);
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYEQUIPMENT);
-				
-				Debug.LogError ("Reminder Remove Test Code");
-				if(EquipNo==1){
-					UserPrefs.EquipedRadar=RadarController.RADAR_DEVICES.BEEP_DISTANCE.GetHashCode();
-				}else if(EquipNo==2){
-					UserPrefs.EquipedRadar=RadarController.RADAR_DEVICES.BEEP_DISTANCE_DIRECTION.GetHashCode();
-				}else if(EquipNo==3){
-					UserPrefs.EquipedRadar=RadarController.RADAR_DEVICES.ADVANCE.GetHashCode();
-				}
 			}
 			
 			

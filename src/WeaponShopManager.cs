@@ -44,7 +44,8 @@ public class WeaponShopManager : MonoBehaviour {
 	}
 	public void OnEquipe()
 	{
-		if(playerItem)
+		// A locked gun cannot be equipped.
+		if(playerItem && PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1].gunState!=PlayerDataController.GUN_STATE.LOCKED)
 		{
 			GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND);
 			PlayerData p_playerData = PlayerDataController.Instance.playerData;
@@ -56,8 +57,7 @@ public class WeaponShopManager : MonoBehaviour {
 				}
 			}
 			PlayerGunSerialized gunItem= PlayerDataController.Instance.playerData.GunsList[playerItem.gunId - 1];
-			// Only an UNLOCKED gun becomes EQUIPED; a LOCKED gun is left locked, but its id is
-			// still stored as PlayerEquippedGunID.
+			// An UNLOCKED gun becomes EQUIPED; the gun already equipped was cleared above.
 			if(gunItem.gunState==PlayerDataController.GUN_STATE.UNLOCKED)
 			{
 				gunItem.gunState=PlayerDataController.GUN_STATE.EQUIPED;

@@ -40,6 +40,19 @@ public class StoreTests : GameTest
 	}
 
 	[Fact]
+	public void ACancelledHealthKitOrShieldPurchaseEquipsNoDevice()
+	{
+		StartGame();
+		Tap("ZMainMenu(Clone)/Main/Store");
+		Tap("StoreMenu(Clone)/HealthKit1");
+		Tap("BuyEquipmentScreen(Clone)/Cancel");
+		Tap("StoreMenu(Clone)/Shield1/Buy1");
+		Tap("BuyEquipmentScreen(Clone)/Cancel");
+		Assert.Equal(0, UserPrefs.EquipedBinocolar);
+		Assert.Equal(0, UserPrefs.EquipedRadar);
+	}
+
+	[Fact]
 	public void TheStoreOpenedAgainRightAfterTheBackKeyReplacesTheMainMenu()
 	{
 		StartGame();

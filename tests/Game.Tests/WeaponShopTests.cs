@@ -76,7 +76,9 @@ public class WeaponShopTests : GameTest
 		Tap(Popups + "OutOfCash/Ok");
 
 		Player.setPlayerCash(1400);
-		Confirm("CashBuy");
+		Tap(Shop + "CashBuy");
+		Assert.Equal("cgold", GameObject.Find(Popups + "ConfirmBuyWeapon/Icon").GetComponent<UISprite>().spriteName);
+		Tap(Popups + "ConfirmBuyWeapon/Yes");
 		Assert.Equal(PlayerDataController.GUN_STATE.UNLOCKED, Player.GunsList[8].gunState);
 		Assert.Equal(0, Player.getPlayerCash());
 		Assert.Equal(100, Player.getPlayerGold());
