@@ -36,6 +36,6 @@ public class SaveTests : GameTest
 		Restart();
 		Assert.Equal("100", Label("ZMainMenu(Clone)/Top/Gold"));
 		Assert.Equal(10, PlayerDataController.Instance.playerData.GunsList.Length);
-		Assert.True(File.ReadAllBytes(save).Length == bytes.Length);
+		Assert.Equal(bytes.Length, File.ReadAllBytes(save).Length);
 	}
 }
