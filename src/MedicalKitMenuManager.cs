@@ -12,8 +12,7 @@ public class MedicalKitMenuManager : MonoBehaviour {
 		// Kit number 0 tells the HUD the kit was bought, so it shows the price.
 		PlayerData playerData = SingeltonBase<PlayerDataController>.Instance.playerData;
 		if (playerData.getPlayerMedKits () > 0) {
-			playerData.setPlayerMedKits (-1);
-			SingeltonBase<PlayerDataController>.Instance.Save ();
+			SingeltonBase<GameManager>.Instance.AddHealthKits (-1);
 			SingeltonBase<MenuManager>.Instance.RefillHealth (1);
 		} else if (SingeltonBase<GameManager>.Instance.SubtractCash (Constants.medicalKitSinglePrice)) {
 			SingeltonBase<MenuManager>.Instance.RefillHealth (0);

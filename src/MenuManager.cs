@@ -373,8 +373,14 @@ public class MenuManager : SingeltonBase<MenuManager>
         List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
 
         GameObject menu = list[1] as GameObject;
-        if (show) menu.GetComponent<HudMenuManager>().showMedicalKitTutorial();
-        else menu.GetComponent<HudMenuManager>().hideMedicalKitTutorial();
+        if (show)
+        {
+            menu.GetComponent<HudMenuManager>().showMedicalKitTutorial();
+        }
+        else
+        {
+            menu.GetComponent<HudMenuManager>().hideMedicalKitTutorial();
+        }
     }
 
     public void bloodAnimation()

@@ -101,7 +101,7 @@ public GameObject comboKillBonus;
 			StartCoroutine (setCompleteActive (0.01f));
 			
 			// The tutorial step reached is saved with the win, DONE included.
-                SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialController.instance.currentState.GetHashCode();
+			SingeltonBase<PlayerDataController>.Instance.playerData.tutorialState = TutorialController.instance.currentState.GetHashCode();
 			SingeltonBase<PlayerRankController>.Instance.calculatePlayerExperiencePoints (accuracy, MissionManager.headShots);
 			SingeltonBase<PlayerRankController>.Instance.RankUpCheck ();
 

@@ -5,12 +5,8 @@ using UnityEngine;
 /// </summary>
 public class RadarController : MonoBehaviour
 {
-	// Saved as ints in UserPrefs.EquipedRadar and EquipedBinocolar, where 0 means none.
-	public enum RADAR_DEVICES { BEEP_DISTANCE = 1, BEEP_DISTANCE_DIRECTION, ADVANCE }
-	public enum BINOCOLAR_DEVICES { BASIC = 1, ADCANCE }
-
 	/// <summary>
-	/// One object a radar device, in RADAR_DEVICES order.
+	/// One object a radar device: UserPrefs.EquipedRadar n (from 1; 0 is none) shows radars[n-1].
 	/// </summary>
 	public GameObject[] radars;
 	bool isBinocolarActive;
