@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public const float FrameTime = 1f / 30f;
-		const double Eps = 1e-5;
+		internal const double Eps = 1e-5;
 		public static string DataPath = AppContext.BaseDirectory;
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
@@ -77,7 +77,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live()) if (b.started && Runs(b)) Send(b, "Update");
 			RunInvokes();
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.lastFrame < Time.frames) c.Step();
-			foreach (MonoBehaviour b in Live()) if (b.started && Runs(b)) Send(b, "LateUpdate");
 			FlushDestroys();
 		}
 
@@ -167,28 +166,26 @@ namespace UnityEngine
 			Console.WriteLine(e.GetType().Name + ": " + e.Message + at);
 		}
 
-		internal static void SendMessage(GameObject go, string name, object value, SendMessageOptions options, bool broadcast)
+		internal static void SendMessage(GameObject go, string name, object value, SendMessageOptions options)
 		{
-			List<GameObject> targets = Walk(new GameObject[] { go }, false);
-			if (!broadcast && targets.Count > 1) targets.RemoveRange(1, targets.Count - 1);
+			// An inactive object gets no message.
 			bool received = false;
-			foreach (GameObject target in targets)
-				foreach (Component c in target.components.ToArray())
+			foreach (Component c in go.activeInHierarchy ? go.components.ToArray() : new Component[0])
+			{
+				MonoBehaviour b = c as MonoBehaviour;
+				if ((object)b == null || b.destroyed) continue;
+				MethodInfo[] m = Methods(b.GetType(), name);
+				MethodInfo chosen = (value != null && m[1] != null) || m[0] == null ? m[1] : m[0];
+				if (chosen == null) continue;
+				received = true;
+				object[] args = null;
+				if (chosen == m[1])
 				{
-					MonoBehaviour b = c as MonoBehaviour;
-					if ((object)b == null || b.destroyed) continue;
-					MethodInfo[] m = Methods(b.GetType(), name);
-					MethodInfo chosen = (value != null && m[1] != null) || m[0] == null ? m[1] : m[0];
-					if (chosen == null) continue;
-					received = true;
-					object[] args = null;
-					if (chosen == m[1])
-					{
-						Type p = chosen.GetParameters()[0].ParameterType;
-						args = new object[] { value ?? (p.IsValueType ? Activator.CreateInstance(p) : null) };
-					}
-					Call(b, chosen, args);
+					Type p = chosen.GetParameters()[0].ParameterType;
+					args = new object[] { value ?? (p.IsValueType ? Activator.CreateInstance(p) : null) };
 				}
+				Call(b, chosen, args);
+			}
 			if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + name + " has no receiver!");
 		}
 
@@ -352,7 +349,7 @@ namespace UnityEngine
 					foreach (Component k in g.components.ToArray())
 					{
 						MonoBehaviour b = k as MonoBehaviour;
-						if ((object)b != null && b.awoken && !b.destroyed) { StopCoroutines(b); Send(b, "OnDestroy"); }
+						if ((object)b != null && b.awoken && !b.destroyed) StopCoroutines(b);
 					}
 				if ((object)go.transform.p != null) go.transform.p.children.Remove(go.transform); else roots.Remove(go);
 				foreach (GameObject g in all) Kill(g);
@@ -365,7 +362,6 @@ namespace UnityEngine
 				{
 					Disable(b);
 					StopCoroutines(b);
-					if (b.awoken) Send(b, "OnDestroy");
 				}
 				c.destroyed = true;
 				c.go.components.Remove(c);
@@ -393,10 +389,10 @@ namespace UnityEngine
 			FlushDestroys();
 		}
 
-		// Invoke and InvokeRepeating run on scaled time, from the next frame on.
-		internal static void AddInvoke(MonoBehaviour target, string method, float time, float repeat)
+		// An Invoke runs on scaled time, from the next frame on.
+		internal static void AddInvoke(MonoBehaviour target, string method, float time)
 		{
-			invokes.Add(new Invocation { target = target, method = method, due = Time.now + time, repeat = repeat, frame = Time.frames });
+			invokes.Add(new Invocation { target = target, method = method, due = Time.now + time, frame = Time.frames });
 		}
 
 		static void RunInvokes()
@@ -406,7 +402,7 @@ namespace UnityEngine
 				if (!invokes.Contains(i)) continue;
 				if (i.target.destroyed) { invokes.Remove(i); continue; }
 				if (i.frame >= Time.frames || i.due > Time.now + Eps) continue;
-				if (i.repeat >= 0f) { i.due += i.repeat; i.frame = Time.frames; } else invokes.Remove(i);
+				invokes.Remove(i);
 				MethodInfo m = Methods(i.target.GetType(), i.method)[0];
 				if (m == null) Debug.LogError("Trying to Invoke method: " + i.target.GetType().Name + "." + i.method + " couldn't be called.");
 				else Call(i.target, m, null);
@@ -438,7 +434,6 @@ namespace UnityEngine
 		public MonoBehaviour target;
 		public string method;
 		public double due;
-		public float repeat;
 		public int frame;
 	}
 
@@ -455,12 +450,11 @@ namespace UnityEngine
 		public bool isDone { get; internal set; }
 	}
 
-	// A running coroutine: a stack of iterators (a yielded IEnumerator runs to its end before the outer one
-	// goes on) and what the top one waits for.
+	// A running coroutine: its iterator and what it waits for.
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		readonly IEnumerator routine;
 		object wait;
 		double until;
 		internal int lastFrame;
@@ -469,14 +463,13 @@ namespace UnityEngine
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			this.owner = owner;
-			stack.Push(routine);
+			this.routine = routine;
 			lastFrame = Time.frames;
 		}
 
 		bool Ready()
 		{
-			if (wait is WaitForSeconds) return Time.now + 1e-5 >= until;
-			if (wait is Coroutine) return ((Coroutine)wait).done;
+			if (wait is WaitForSeconds) return Time.now + Engine.Eps >= until;
 			if (wait is AsyncOperation) return ((AsyncOperation)wait).isDone;
 			return true;
 		}
@@ -486,21 +479,13 @@ namespace UnityEngine
 			while (!done && Ready())
 			{
 				lastFrame = Time.frames;
-				IEnumerator top = stack.Peek();
 				bool more;
-				try { more = top.MoveNext(); }
+				try { more = routine.MoveNext(); }
 				catch (Exception e) { Engine.LogException(e); Stop(); return; }
 				if (done) return;
 				wait = null;
-				if (!more)
-				{
-					stack.Pop();
-					if (stack.Count == 0) Stop();
-					continue;
-				}
-				object current = top.Current;
-				if (current is IEnumerator) { stack.Push((IEnumerator)current); continue; }
-				wait = current;
+				if (!more) { Stop(); return; }
+				wait = routine.Current;
 				if (wait is WaitForSeconds) until = Time.now + ((WaitForSeconds)wait).seconds;
 				return;
 			}

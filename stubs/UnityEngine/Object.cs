@@ -139,9 +139,8 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Engine.SendMessage(this, methodName, value, options, false); }
-		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, options, false); }
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Engine.SendMessage(this, methodName, parameter, options, true); }
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Engine.SendMessage(this, methodName, value, options); }
+		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, options); }
 
 		public static GameObject Find(string name)
 		{
@@ -177,7 +176,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { go.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 	}
 
 	public class Behaviour : Component
@@ -194,10 +192,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
-		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
+		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public Coroutine StartCoroutine(string methodName, object value)

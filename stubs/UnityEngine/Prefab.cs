@@ -216,12 +216,10 @@ namespace UnityEngine
 				}
 				else if (t == typeof(string)) set(json.GetString());
 				else if (t == typeof(bool)) set(json.GetBoolean());
-				else if (t.IsEnum) set(json.ValueKind == JsonValueKind.String ? Enum.Parse(t, json.GetString()) : Enum.ToObject(t, json.GetInt64()));
+				else if (t.IsEnum) set(Enum.Parse(t, json.GetString()));
 				else if (t == typeof(float) || t == typeof(double)) set(Convert.ChangeType(json.GetDouble(), t, CultureInfo.InvariantCulture));
 				else if (t.IsPrimitive) set(Convert.ChangeType(json.GetInt64(), t, CultureInfo.InvariantCulture));
-				else if (t == typeof(Vector3)) { float[] a = Floats(json, 3, 3); set(new Vector3(a[0], a[1], a[2])); }
-				else if (t == typeof(Vector2)) { float[] a = Floats(json, 2, 2); set(new Vector2(a[0], a[1])); }
-				else if (t == typeof(Color)) { float[] a = Floats(json, 3, 4); set(new Color(a[0], a[1], a[2], a.Length > 3 ? a[3] : 1f)); }
+				else if (t == typeof(Vector3)) { float[] a = Floats(json, 3); set(new Vector3(a[0], a[1], a[2])); }
 				else if (Serializable(t, false) && !t.IsPrimitive && t.Assembly != typeof(Object).Assembly)
 				{
 					object instance = New(t);
@@ -233,11 +231,11 @@ namespace UnityEngine
 			catch (Exception e) when (!(e is InvalidDataException)) { throw ctx.Error(where + ": " + e.Message); }
 		}
 
-		static float[] Floats(JsonElement json, int min, int max)
+		static float[] Floats(JsonElement json, int count)
 		{
 			List<float> list = new List<float>();
 			foreach (JsonElement e in json.EnumerateArray()) list.Add(e.GetSingle());
-			if (list.Count < min || list.Count > max) throw new FormatException("expected " + (min == max ? "" + min : min + " or " + max) + " numbers");
+			if (list.Count != count) throw new FormatException("expected " + count + " numbers");
 			return list.ToArray();
 		}
 

@@ -148,7 +148,6 @@ namespace UnityEngine
 	{
 		// Resources/<path>.json beside the program (Engine.DataPath): the prefab, a template outside the scene.
 		public static Object Load(string path) { return Prefab.Load(path); }
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 	}
 }
