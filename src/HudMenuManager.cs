@@ -459,7 +459,7 @@ public class HudMenuManager :IMenuManager
     }
 	
     public void ShowHideAimTarget(bool state) {
-        GUITexture aimTargetScript = this.target.GetComponent<GUITexture>() as GUITexture;
+        GUITexture aimTargetScript = this.target.GetComponent<GUITexture>();
 		// A target without a GUITexture leaves the aim state unchanged.
 		if(aimTargetScript)
         	aimTargetScript.enabled = state;
@@ -591,7 +591,7 @@ public class HudMenuManager :IMenuManager
     {
         if (animateHealthBtn)
         {
-            UISprite healthBtn = healthKitButton.GetComponentInChildren <UISprite>() as UISprite;
+            UISprite healthBtn = healthKitButton.GetComponentInChildren <UISprite>();
             while (healthBtn != null)
             {
                 yield return new WaitForSeconds(1.0f);

@@ -9,7 +9,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     /// <summary>
     /// Registry of live screens, keyed by GameState name. Each value is a two-item list: index 0 is
     /// the MenuManagerEnums.MenuManager passed to register and index 1 is the screen's GameObject.
-    /// Every lookup below reads list[1].
+    /// Every lookup below reads index 1.
     /// </summary>
     private Dictionary<string, List<object>> dictionary = new Dictionary<string, List<object>>();
 
@@ -133,9 +133,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         // the lookup exception is swallowed and the result is not shown.
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             if (result)
             {
                 menu.GetComponent<MainMManager>().showPurchaseSucessfullMenu();
@@ -160,7 +158,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     /// </summary>
     public IEnumerator LoadScene(float waitTime)
     {
-        GameObject loading = (GameObject)Instantiate(Resources.Load("NewMenus/Loading"));
+        Instantiate(Resources.Load("NewMenus/Loading"));
         yield return new WaitForSeconds(waitTime);
         GameManager.Instance.ChangeState(GameManager.SoundState.MUTEMUSIC, GameManager.GameState.GAMEPLAY);
         // The music is muted and the state set to GAMEPLAY before the scene load starts, so the
@@ -177,8 +175,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         // KeyNotFoundException if no screen has registered for it.
         if (GameManager.Instance.GetCurrentGameState().ToString() != GameManager.GameState.PAUSED.ToString())
         {
-            List<object> list = dictionary[GameManager.Instance.GetCurrentGameState().ToString()];
-            menu = list[1] as GameObject;
+            menu = dictionary[GameManager.Instance.GetCurrentGameState().ToString()][1] as GameObject;
         }
         switch (GameManager.Instance.GetCurrentGameState())
         {
@@ -282,9 +279,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 
         try
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().UpdateEnemyCountText();
         }
         catch (Exception e)
@@ -300,41 +295,31 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         // Unlike the guarded helpers further down, this and the similar HUD forwarders throw
         // KeyNotFoundException when no GAMEPLAY screen is registered.
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().showenemyInfo(enemyController, time);
     }
 
     public void showHidePauseMenu()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().showPause();
     }
 
     public void ThrowGrenade(GameObject grenadeAlert)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().ThrowGrenade(grenadeAlert);
     }
 
     public void setGrenadeALerts(GameObject grenadeAlert)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().ThrowGrenade(grenadeAlert);
     }
 
     public void showAlert()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().showAlert();
     }
 
@@ -345,18 +330,14 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void setShieldSprite()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().setShieldSprite();
     }
 
 
     public void levelEnd()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().levelEnd();
     }
 
@@ -370,9 +351,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void MedicalKitTutorial(bool show)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         if (show)
         {
             menu.GetComponent<HudMenuManager>().showMedicalKitTutorial();
@@ -397,65 +376,49 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void RefillHealth(int healthKitNo)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().RefillHealth(healthKitNo);
     }
 
     public void Revive()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().Revive();
     }
 
     public void setHealthBar(float healthDif)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().setHealthBar(healthDif);
     }
 
     public void setBossHealthBar(float healthDif, float maxHealth)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().setBossHealthBar(healthDif, maxHealth);
     }
 
     public void updateBulletCountText(int totalBullets, int remainingBullets)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().UpdateBulletCountText(totalBullets, remainingBullets);
     }
 
     public void showHeadShot()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().ShowHeadShot();
     }
 
     public void DisablePlayerControls(bool isDisableCamera)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().DisablePlayerControls(isDisableCamera);
     }
 
     public void HideInstructionLabelText(float time)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().HideInstructionLabelText(time);
     }
 
@@ -465,22 +428,18 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void showText(string text)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().showText(text);
     }
 
     public void activeActionButton(TriggerSuccessFailureController triggerSuccessFailureController)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
     }
 
     public void disableControlsOnLevelEnd()
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().DisableControlsOnLevelEnd();
     }
 
@@ -507,9 +466,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void showHideAimTarget(bool isShow)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
     }
 
     public void deactivateSkipButton()
@@ -518,24 +475,21 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void setShieldBar(MenuEnums.ToggleState state)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().setShieldSprite();
     }
 
-    public void destroyScreen(GameManager.GameState menu)
+    public void destroyScreen(GameManager.GameState state)
     {
         // Does nothing for a state with no registered screen. When a screen is found, it is
         // destroyed immediately with assets allowed, so it is gone before any new screen is
         // created in the same frame.
-        if (dictionary.ContainsKey(menu.ToString()))
+        if (dictionary.ContainsKey(state.ToString()))
         {
-            List<object> list = dictionary[menu.ToString()];
-            GameObject obj = list[1] as GameObject;
-            DestroyImmediate(obj, true);
-            Deregister(menu);
-            Debug.Log("screen destroyed:   " + menu);
+            GameObject screen = dictionary[state.ToString()][1] as GameObject;
+            DestroyImmediate(screen, true);
+            Deregister(state);
+            Debug.Log("screen destroyed:   " + state);
         }
 
     }
@@ -544,9 +498,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         // Reads the screen of the previous state, so this must be called after the state has moved
         // on from the store or missions screen. Any other previous state updates nothing.
-        List<object> list = dictionary[GameManager.Instance.GetPreviousGameState().ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.Instance.GetPreviousGameState().ToString()][1] as GameObject;
         if (GameManager.Instance.GetPreviousGameState() == GameManager.GameState.STORE)
         {
             menu.GetComponent<StoreMenuStatus>().SetStatusOfWeapons();
@@ -561,16 +513,13 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         List<object> list = dictionary[GameManager.Instance.GetPreviousGameState().ToString()];
 
-        int[] selectedDinosaur = new int[3];
-        return selectedDinosaur;
+        return new int[3];
     }
 
     public List<object> getValues()
     {
         // Any previous state other than the three listed is assumed to carry a LevelsMenuManager.
-        List<object> list = dictionary[GameManager.Instance.GetPreviousGameState().ToString()];
-
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.Instance.GetPreviousGameState().ToString()][1] as GameObject;
 
         if (GameManager.Instance.GetPreviousGameState() == GameManager.GameState.STORE)
         {
@@ -812,8 +761,7 @@ public class MenuManager : SingeltonBase<MenuManager>
             {
                 foreach (KeyValuePair<string, List<object>> pair in dictionary)
                 {
-                    List<object> currentList = pair.Value;
-                    GameObject menu = currentList[1] as GameObject;
+                    GameObject menu = pair.Value[1] as GameObject;
                     Destroy(menu);
                 }
                 // The entries are cleared after the loop, because removing them from the
@@ -829,8 +777,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 
     public void setAutoManualFire(bool isDown)
     {
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().isDown = isDown;
     }
 
@@ -838,8 +785,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         // Time is restored before the HUD lookup, so it is unfrozen even if that lookup throws.
         Time.timeScale = 1;
-        List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-        GameObject menu = list[1] as GameObject;
+        GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
         menu.GetComponent<HudMenuManager>().enablePlayerControles();
     }
 
@@ -857,8 +803,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.ENVIRONEMNTS.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.ENVIRONEMNTS.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.ENVIRONEMNTS.ToString()][1] as GameObject;
             menu.GetComponent<EnvironmentsMenuManager>().animateUnlockEnvironment();
         }
     }
@@ -875,8 +820,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().showMissionEnd();
         }
     }
@@ -885,8 +829,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().enableAutoFireTutorial();
         }
     }
@@ -895,8 +838,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().disableOpenDoorTutorial();
         }
     }
@@ -905,8 +847,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().showHUD();
         }
     }
@@ -915,8 +856,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().setLoading(value);
         }
     }
@@ -925,8 +865,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().deactiveHUD();
         }
     }
@@ -935,8 +874,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().setFireButton(value);
         }
     }
@@ -946,8 +884,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         // If the main menu is not registered, the refresh is skipped silently.
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             menu.GetComponent<MainMManager>().showPurchaseSucessfullMenu();
             menu.GetComponent<MainMManager>().RefreshPlayerData();
         }
@@ -961,8 +898,7 @@ public class MenuManager : SingeltonBase<MenuManager>
         // Errors are swallowed, so a back press while the main menu is missing does nothing.
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             menu.GetComponent<MainMManager>().BackHandling();
         }
         catch (Exception e)
@@ -974,8 +910,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             menu.GetComponent<MainMManager>().ShowVideoRewardMenu();
         }
         catch (Exception e)
@@ -987,8 +922,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             menu.GetComponent<MainMManager>().ShowNoVideoRewardMenu();
         }
         catch (Exception e)
@@ -1034,8 +968,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         try
         {
-            List<object> list = dictionary[GameManager.GameState.MAINMENU.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.MAINMENU.ToString()][1] as GameObject;
             menu.GetComponent<MainMManager>().UpgradeGunForFree();
         }
         catch (Exception e)
@@ -1051,8 +984,7 @@ public class MenuManager : SingeltonBase<MenuManager>
     {
         if (dictionary.ContainsKey(GameManager.GameState.GAMEPLAY.ToString()))
         {
-            List<object> list = dictionary[GameManager.GameState.GAMEPLAY.ToString()];
-            GameObject menu = list[1] as GameObject;
+            GameObject menu = dictionary[GameManager.GameState.GAMEPLAY.ToString()][1] as GameObject;
             menu.GetComponent<HudMenuManager>().SetComboKill(count);
         }
     }
