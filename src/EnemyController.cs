@@ -412,29 +412,29 @@ public class EnemyController : MonoBehaviour {
             {
                 behaviourTree = transform.GetComponent<BehaviorTree>();
             }
-            int count = 0;
+            int targetIndex = 0;
             int numOfRandams = 0;
             if (targetObject == null)
             {
-                count = UnityEngine.Random.Range(0, destinationPosList.Count);
+                targetIndex = UnityEngine.Random.Range(0, destinationPosList.Count);
             }
             else
             {
                 // Redraws up to Count*4 times while the draw equals the current point. Example:
                 // with 3 points, at most 12 redraws, then the fallback below steps to the next
                 // index. With one point the same point is returned.
-                count = UnityEngine.Random.Range(0, destinationPosList.Count);
-                while(targetObject.transform.Equals(destinationPosList[count].transform) && numOfRandams < destinationPosList.Count*4)
+                targetIndex = UnityEngine.Random.Range(0, destinationPosList.Count);
+                while(targetObject.transform.Equals(destinationPosList[targetIndex].transform) && numOfRandams < destinationPosList.Count*4)
                 {
-                    count = UnityEngine.Random.Range(0, destinationPosList.Count);
+                    targetIndex = UnityEngine.Random.Range(0, destinationPosList.Count);
                     numOfRandams++;
                 }
-                if (targetObject.transform.Equals(destinationPosList[count].transform))
+                if (targetObject.transform.Equals(destinationPosList[targetIndex].transform))
                 {
-                    count = (count + 1) % destinationPosList.Count;
+                    targetIndex = (targetIndex + 1) % destinationPosList.Count;
                 }
             }
-            targetObject = destinationPosList[count];
+            targetObject = destinationPosList[targetIndex];
             behaviourTree.SetVariableValue("Target", targetObject);
             if (this.enemyAnimator == null)
             {
@@ -469,7 +469,7 @@ public class EnemyController : MonoBehaviour {
             if (Time.time > lastTimeEscapeCheck + 8f)
             {
                 lastTimeEscapeCheck = Time.time;
-                EnemyController ec;
+                EnemyController otherEnemy;
                 float distance = 30f;
                 EnemyController[] enemyControllerList = FindObjectsOfType(typeof(EnemyController)) as EnemyController[];
                 for (int i = 0; i < enemyControllerList.Length; i++)
@@ -477,8 +477,8 @@ public class EnemyController : MonoBehaviour {
                     if (enemyControllerList[i] != null)
                     {
                         float currentDisatnce = Vector3.Distance(enemyControllerList[i].transform.position, this.transform.position);
-                        ec = enemyControllerList[i].GetComponent<EnemyController>();
-                        if (currentDisatnce < distance && !ec.isDead && ec != this)
+                        otherEnemy = enemyControllerList[i].GetComponent<EnemyController>();
+                        if (currentDisatnce < distance && !otherEnemy.isDead && otherEnemy != this)
                         {
                         }
                     }
@@ -751,8 +751,8 @@ public class EnemyController : MonoBehaviour {
             Vector3 dirToTarget = this.transform.position - modeController.getActivePlayer().transform.position;
             float angle = Vector3.Angle(dirToTarget, modeController.getActivePlayer().transform.forward);
             Vector3 cross = Vector3.Cross(Vector3.up, modeController.getActivePlayer().transform.forward);
-            float dot = Mathf.Sign(Vector3.Dot(dirToTarget, cross));
-            angle = dot * angle;
+            float side = Mathf.Sign(Vector3.Dot(dirToTarget, cross));
+            angle = side * angle;
             return angle;
         }
 
@@ -763,8 +763,7 @@ public class EnemyController : MonoBehaviour {
         /// </summary>
         public void slowMotion()
         {
-            float tempEnemyAnimSpeecd = enemyAnimator.speed;
-            enemyAnimator.speed =  PercentageReduction(tempEnemyAnimSpeecd);
+            enemyAnimator.speed = PercentageReduction(enemyAnimator.speed);
             this.behaviourTree.SetVariableValue("WalkSpeed", PercentageReduction(this.walkSpeed));
             this.behaviourTree.SetVariableValue("RunningSpeed", PercentageReduction(this.runSpeed));
         }
@@ -785,8 +784,7 @@ public class EnemyController : MonoBehaviour {
         private float PercentageReduction(float Speed)
         {
             // Keeps 20% of the input. Example: 10 becomes 10 - 8 = 2.
-            float temp = Speed - ((Speed * 80) / 100);
-            return temp;
+            return Speed - ((Speed * 80) / 100);
         }
         
         /// <summary>
@@ -811,8 +809,7 @@ public class EnemyController : MonoBehaviour {
         public void setAttackPosition()
         {
             // The integer Random.Range excludes its upper bound, so the result is 1, 2 or 3.
-            int result = UnityEngine.Random.Range(1, 4);
-            switch (result)
+            switch (UnityEngine.Random.Range(1, 4))
             {
                 case 1:
                     {
@@ -886,8 +883,7 @@ public class EnemyController : MonoBehaviour {
             ChangeLayersRecursively(this.gameObject.transform);
             ragdoll.SetActive(true);
             
-            Rigidbody[] rbs=ragdoll.GetComponentsInChildren<Rigidbody>();
-            foreach(Rigidbody rb in rbs)
+            foreach(Rigidbody rb in ragdoll.GetComponentsInChildren<Rigidbody>())
             {
                 rb.useGravity = true;
             }

@@ -595,8 +595,7 @@ public class GameManager : SingeltonBase<GameManager>
 			try {
 			System.DateTime currentTime = System.DateTime.Now;
 			System.DateTime lastAdDisplayedTime;
-			long temp = System.Convert.ToInt64( UserPrefs.adLastTime );
-			lastAdDisplayedTime = System.DateTime.FromBinary( temp );
+			lastAdDisplayedTime = System.DateTime.FromBinary( System.Convert.ToInt64( UserPrefs.adLastTime ) );
 				
 			System.TimeSpan span = currentTime.Subtract(lastAdDisplayedTime);
 				

@@ -55,7 +55,7 @@ public class MiniMission : MonoBehaviour
 	public GameObject firstMissionDirection ;
 	[HideInInspector]public RadarNew radarNew;
 
-	private bool doOne ;
+	private bool coverMoveStarted ;
 	//---- Cover Points
 	public bool reviveRotation ;
 	public GameObject holesForNextMiniMission;
@@ -109,10 +109,10 @@ public class MiniMission : MonoBehaviour
 	private void openifEmptyMission()
 	{
 		MissionManager.isMiniMissionComplete = true;
-		areaController.currentMissionID = (int)NextMissionID;
+		areaController.currentMissionID = NextMissionID;
 		areaController.activeNextArea();
 		
-		zombiesController.currentMissionID = (int)NextMissionID;
+		zombiesController.currentMissionID = NextMissionID;
 		zombiesController.activeNextArea();
 
 		if(nextMissionDirection)
@@ -160,10 +160,10 @@ public class MiniMission : MonoBehaviour
 					SingeltonBase<MenuManager>.Instance.HideInstructionLabelText(1);
 				}
 				MissionManager.isMiniMissionComplete =true;
-				areaController.currentMissionID = (int)NextMissionID;
+				areaController.currentMissionID = NextMissionID;
 				areaController.activeNextArea();
 				
-				zombiesController.currentMissionID = (int)NextMissionID;
+				zombiesController.currentMissionID = NextMissionID;
 				zombiesController.activeNextArea();
 
 				if(nextMissionDirection && holesForNextMiniMission)
@@ -185,18 +185,18 @@ public class MiniMission : MonoBehaviour
 
 
 		//------ Cover Points
-		if (!doOne  && coverPoints.Count >= 2 ) {
+		if (!coverMoveStarted  && coverPoints.Count >= 2 ) {
 						coverPoints.RemoveAt (0);
-						StartCoroutine (WaitNdo ());
+						StartCoroutine (MoveToNextCoverPoint ());
 						// The barrier becomes the first respawn location.
 						FindObjectOfType<SpawnSelection> ().m_SpawnLocations [0] = coverBarrier.transform;
-						doOne = true;
+						coverMoveStarted = true;
 				}
 		
 	}
 	
 
-	IEnumerator WaitNdo()
+	IEnumerator MoveToNextCoverPoint()
 	{
 		// Stops aiming, since aim and zoom would otherwise stay on during the forced vault.
 		yield return new WaitForSeconds (0f);
@@ -410,32 +410,32 @@ public class MiniMission : MonoBehaviour
 		// within 160, then the first registered destination.
 		if(referenceDestinationGOs.Count <= 0) //This is done in case enemies are getting Respawned before reaching any expected position
 		{
-			Collider[] colliders2 = Physics.OverlapSphere(enemyController.gameObject.transform.position, 80 * 2, planeLayer);
+			Collider[] widerColliders = Physics.OverlapSphere(enemyController.gameObject.transform.position, 80 * 2, planeLayer);
 			i=0;
-			while (i < colliders2.Length)
+			while (i < widerColliders.Length)
 			{
-				if (colliders2[i].gameObject.GetComponent<EnemyDestination>())
+				if (widerColliders[i].gameObject.GetComponent<EnemyDestination>())
 				{
-					float distance = Vector3.Distance(colliders2[i].gameObject.transform.position,enemyController.gameObject.transform.position);
+					float distance = Vector3.Distance(widerColliders[i].gameObject.transform.position,enemyController.gameObject.transform.position);
 					if (distance >= 10.0f)
 					{
-						return colliders2[i].transform;
+						return widerColliders[i].transform;
 					}
 				}
 				i++;
 			}
 			i=0;
-			while (i < colliders2.Length)
+			while (i < widerColliders.Length)
 			{
-				if (colliders2[i].gameObject.GetComponent<EnemyDestination>())
+				if (widerColliders[i].gameObject.GetComponent<EnemyDestination>())
 				{
-					return colliders2[i].transform;
+					return widerColliders[i].transform;
 				}
 				i++;
 			}
 			return destinationPosList[0].transform;
 		}
-		bool isDestAsPrev = false;
+		bool foundFreshDestination = false;
 		// Tries up to 2n-1 random picks to avoid the last four choices. If all fail, index 0 is
 		// used even if it was recent.
 		for(int index=1;index<referenceDestinationGOs.Count*2;index++)
@@ -444,7 +444,7 @@ public class MiniMission : MonoBehaviour
 			if(!isItPreviousDestination(referenceDestinationGOs[randomNumber].transform))
 			{
 				enemyFromCloseDestinationIndex = randomNumber;
-				isDestAsPrev = true;
+				foundFreshDestination = true;
 				break;
 			}
 		}

@@ -136,7 +136,7 @@ public class Mission : MonoBehaviour {
 		set{ missionInfo.guntype = value; }
 	}
 	
-	public void MissionCurr(MissionInfo missionInfo, MissionManager manager)
+	public void Initialize(MissionInfo missionInfo, MissionManager manager)
 	{
 		this.missionInfo = missionInfo;
 		this.manager = manager;
@@ -158,7 +158,7 @@ public class Mission : MonoBehaviour {
 		set{ missionInfo.isNavigationActive = value; }
 	}
 	
-	public bool IsObjectiveAciveDone { 
+	public bool IsObjective { 
 		get{ return missionInfo.isObjective; }
 		set{ missionInfo.isObjective = value; }
 	}
@@ -187,8 +187,7 @@ public class Mission : MonoBehaviour {
 	
 	public void play(string missionToLoad, GameObject levelPrefab)
 	{
-		GameObject go;
-		go = (GameObject)Instantiate(levelPrefab, new Vector3(0,0,0),Quaternion.identity);
+		Instantiate(levelPrefab, Vector3.zero,Quaternion.identity);
 
 		MissionManager.LastBullet =false ;
 	}
@@ -279,8 +278,7 @@ public class Mission : MonoBehaviour {
 	private int getRandomNumber(int maxValue)
 	{
 		// Range(1, max+1) on ints gives 1..max, so the Floor does nothing.
-		int randomValue = (int)Mathf.Floor(UnityEngine.Random.Range(1, maxValue+1));
-		return randomValue;
+		return (int)Mathf.Floor(UnityEngine.Random.Range(1, maxValue+1));
 	}
 	
 	/// <summary>

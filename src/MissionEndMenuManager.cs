@@ -204,11 +204,11 @@ public GameObject comboKillBonus;
 
 	}
 	
-	public IEnumerator setReviveActive (GameObject ob)
+	public IEnumerator setReviveActive (GameObject screen)
 	{
 		yield return new WaitForSeconds (1.0f);
 		BG.SetActive (true);
-		ob.SetActive (true);
+		screen.SetActive (true);
 	}
 	
 	private void saveTotalValues ()
@@ -237,7 +237,7 @@ public GameObject comboKillBonus;
 	public void Continue ()
 	{
 		// Marks where the loader goes after this scene.
-		SwitchScene.loadScreenNo = 2;
+		SwitchScene.loadScreenNo = MainMManager.SCREEN_NAMES.LEVEL_MAP.GetHashCode ();
 		
 		SingeltonBase<GameManager>.Instance.RateUsCount ++;
 		// Offers the rating prompt every third Continue, and only after a completed mission that

@@ -240,8 +240,8 @@ public class MissionManager : MonoBehaviour {
 		currentMission = FindObjectOfType<Mission> ();
 		// UserPrefs.currentMissionNo must be between 1 and 24 or the index falls outside the
 		// table.
-		currentMission.MissionCurr (mission [UserPrefs.currentMissionNo-1], this);
-		// Kill and point counters are zeroed after MissionCurr, so any values MissionCurr set for
+		currentMission.Initialize (mission [UserPrefs.currentMissionNo-1], this);
+		// Kill and point counters are zeroed after Initialize, so any values Initialize set for
 		// them are overwritten.
 		currentMission.enemyKilled = 0;
 		currentMission.TotalEnemiesToKill = 0;
@@ -353,7 +353,7 @@ public class MissionManager : MonoBehaviour {
 		// as the last. It turns on the last-bullet flag and slows time to 0.35. That needs
 		// enemyKilled to be updated before this call.
 		if (currentMission.enemyKilled == currentMission.TotalEnemiesToKill && 
-		    currentMission.IsObjectiveAciveDone) {
+		    currentMission.IsObjective) {
 			LastBullet =true;
 			Time.timeScale = 0.35f;
 		}

@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class SoundManager : SingeltonBase<SoundManager> {
 
-#region MyRegion  
+#region Clips and sources
     public bool isDualSound = true;
     public bool isOutDoor = false;
     public AudioClip vaultSound;
@@ -61,7 +61,7 @@ public class SoundManager : SingeltonBase<SoundManager> {
     public AudioClip[] playerHitSound;
     public AudioClip CoinsPick;
 
-#endregion MyRegion
+#endregion
     void Start()
     {
         // Settings are applied before music starts, so a muted source still plays silently and can
@@ -264,12 +264,12 @@ public class SoundManager : SingeltonBase<SoundManager> {
     /// </summary>
     public void setGamePlaySound(bool isNightMode)
     {
-        int value = 0;
+        int trackIndex = 0;
         if (isNightMode)
         {
-            value = 1;
+            trackIndex = 1;
         }
-        this.GetComponent<AudioSource>().clip = gamePlayBGSound[value];
+        this.GetComponent<AudioSource>().clip = gamePlayBGSound[trackIndex];
         this.GetComponent<AudioSource>().Play();
     }
 
@@ -350,8 +350,7 @@ public class SoundManager : SingeltonBase<SoundManager> {
         {
             // getRandomNumber(4) returns 1 to 4, so about one shot in four plays the miss sound
             // instead of the fire sound.
-            int randomNumber = getRandomNumber(4);
-            if (randomNumber == 1)
+            if (getRandomNumber(4) == 1)
             {
                 gamePlayEffectsSource.PlayOneShot(bulletMissSound);
             }
@@ -411,8 +410,7 @@ public class SoundManager : SingeltonBase<SoundManager> {
     void enemyAssualtFire2()
     {
         // With 8 the miss sound plays on about one shot in eight.
-        int randomNumber = getRandomNumber(8);
-        if (randomNumber == 1)
+        if (getRandomNumber(8) == 1)
         {
             gamePlayEffectsSource.PlayOneShot(bulletMissSound);
         }
@@ -589,9 +587,8 @@ public class SoundManager : SingeltonBase<SoundManager> {
     void letsDoThis()
     {
         // Range excludes its maximum, so Length as the bound lets every clip be picked.
-        int totalSoundClips = MissionStartSounds.Length;
-        int randomSound = Random.Range(0, totalSoundClips);
-        gamePlayEffectsSource.PlayOneShot(MissionStartSounds[randomSound]);
+        int soundIndex = Random.Range(0, MissionStartSounds.Length);
+        gamePlayEffectsSource.PlayOneShot(MissionStartSounds[soundIndex]);
     }
     void AmbulanceSound()
     {
@@ -636,7 +633,6 @@ public class SoundManager : SingeltonBase<SoundManager> {
     int getRandomNumber(float maxValue)
     {
         int min = 1;
-        int value = (int)(Mathf.Floor(Random.Range(min, (maxValue + 1))));
-        return value;
+        return (int)(Mathf.Floor(Random.Range(min, (maxValue + 1))));
     }
 }
