@@ -27,7 +27,7 @@ public class HealthManager : MonoBehaviour
 		isReviveShown = false;
 		// Each start resets the saved health to 100 and clears the per-life flags, so the revive
 		// can be offered once again.
-		UserPrefs.health =100;
+		UserPrefs.health =UserPrefs.MAX_HEALTH_VALUE;
 		UserPrefs.Save ();
 		isHealthWarningShown = false;
 	}

@@ -71,7 +71,7 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
 		if (UserPrefs.currentUnlockedLevel >= int.Parse(gameObject.name.ToString())) {
             UserPrefs.currentMissionNo = int.Parse(gameObject.name.ToString());
             UserPrefs.Save();
-            script.switchToMissionScreen(MainMManager.SCREEN_NAMES.INVENTORY.GetHashCode());
+            script.switchToScreen(MainMManager.SCREEN_NAMES.INVENTORY.GetHashCode());
             SingeltonBase<GAManager>.Instance.LogDesignEvent("LevelSelectionMenu:Level" + UserPrefs.currentMissionNo + ":Selected");
             SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
         }        

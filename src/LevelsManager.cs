@@ -22,9 +22,9 @@ public class LevelsManager : MonoBehaviour
 		public LevelsDetails()
 		{
 		}
-		public LevelsDetails(GameObject LVL,float RD,float SD, int EV)
+		public LevelsDetails(GameObject level,float rifleDamage,float sniperDamage, int environmentNo)
 		{
-			Initialize(LVL,RD,SD,EV);
+			Initialize(level,rifleDamage,sniperDamage,environmentNo);
 		}
 		public GameObject Level
 		{
@@ -42,12 +42,12 @@ public class LevelsManager : MonoBehaviour
 		{
 			get{return EnvNo;}
 		}
-		public void Initialize(GameObject LVL, float RD, float SD,int EN)
+		public void Initialize(GameObject level, float rifleDamage, float sniperDamage,int environmentNo)
 		{
-			level = LVL;
-			rifleDamage = RD;
-			sniperDamage = SD;
-			EnvNo = EN;
+			this.level = level;
+			this.rifleDamage = rifleDamage;
+			this.sniperDamage = sniperDamage;
+			EnvNo = environmentNo;
 		}	
 	}
 	public Opsive.ThirdPersonController.Inventory.ItemAmount[] vehicleGun;
@@ -114,8 +114,7 @@ public class LevelsManager : MonoBehaviour
 			else{
 				SingeltonBase<GameplayController>.Instance.camPath2.SetActive(true);
 			}
-			Inventory adf= SingeltonBase<GameplayController>.Instance.player.GetComponent<Inventory>();
-			adf.DefaultLoadout = vehicleGun;
+			SingeltonBase<GameplayController>.Instance.player.GetComponent<Inventory>().DefaultLoadout = vehicleGun;
 			// Find returns only active objects, so "StartBalckout" must be active in the scene
 			// here or SetActive throws.
 			GameObject.Find("StartBalckout").SetActive(false);
@@ -126,7 +125,7 @@ public class LevelsManager : MonoBehaviour
 		{
 			Constants.isVehicleLevel = false;
 			SingeltonBase<GameplayController>.Instance.camPath1.SetActive(false);
-			Inventory asd= SingeltonBase<GameplayController>.Instance.player.GetComponent<Inventory>();
+			Inventory inventory= SingeltonBase<GameplayController>.Instance.player.GetComponent<Inventory>();
 			// Entries come in pairs per gun ID, weapon at (ID-1)*2 and its ammo at (ID-1)*2+1. For
 			// ID 2, the weapon is index 2 and the ammo is index 3. int.MaxValue makes the ammo
 			// effectively unlimited.
@@ -138,7 +137,7 @@ public class LevelsManager : MonoBehaviour
 			genericGuns[(SingeltonBase<PlayerDataController>.Instance.playerData.PlayerEquippedGunID-1)*2].Equip = true;
 			// The loadout is set during Awake, before the inventory hands out items, so these
 			// changes take effect at spawn.
-			asd.DefaultLoadout = genericGuns;
+			inventory.DefaultLoadout = genericGuns;
 			// Movement is enabled only after half a second.
 			Invoke("StartPlayer",0.5f);
 			

@@ -93,30 +93,28 @@ public class LevelsMenuManager : IMenuManager {
 				}
 				// Set before any branch, so the buy flow can tell it was opened from this screen.
 				isMissionScreenBuy = true;
-				int mId = UserPrefs.currentMissionNo;
-
 				// Item ids form three ranges: weapons first, then health kits up to
 				// weaponsCount+healthKitCount, then shields.
-				int iid = MissionManager.mission [mId - 1].recommendedItems [UserPrefs.currentEnvironmentNo];
-				if (iid <= WeaponController.weaponsCount) {
-					if (!StoreMenuStatus.IsWeaponUnlocked (iid) && !StoreMenuStatus.IsWeaponSelected (iid)) {
+				int itemID = MissionManager.mission [UserPrefs.currentMissionNo - 1].recommendedItems [UserPrefs.currentEnvironmentNo];
+				if (itemID <= WeaponController.weaponsCount) {
+					if (!StoreMenuStatus.IsWeaponUnlocked (itemID) && !StoreMenuStatus.IsWeaponSelected (itemID)) {
 						// The buy screen reads this list through getValues. Weapons get their
 						// 1-based id, while equipment below gets a 0-based index into itemsList.
 						ParameterValues = new List<object> ();
-						ParameterValues.Add (iid);
+						ParameterValues.Add (itemID);
 						SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYWEAPON);
 					} else {
 						// A weapon that is already unlocked or selected is equipped into the first
 						// slot without buying.
-						UserPrefs.selectedWeapons [0] = iid;
+						UserPrefs.selectedWeapons [0] = itemID;
 						UserPrefs.Save ();
 						gameObject.GetComponent<LevelScreenStatus> ().setStatus ();
 					}
-				} else if (iid <= WeaponController.weaponsCount + WeaponController.healthKitCount) {
+				} else if (itemID <= WeaponController.weaponsCount + WeaponController.healthKitCount) {
 					UISprite lockSprite = btn.GetComponentInChildren<UISprite> ();
 
 					ParameterValues = new List<object> ();
-					ParameterValues.Add (iid - 1);
+					ParameterValues.Add (itemID - 1);
 					ParameterValues.Add (btn);
 					ParameterValues.Add (lockSprite);
 					// The fourth value is 1 for health kits. For shields it is the shield's Damage
@@ -127,17 +125,17 @@ public class LevelsMenuManager : IMenuManager {
 					UISprite lockSprite = btn.GetComponentInChildren<UISprite> ();
 					// Assumes every id past the health-kit range is a Shield. Any other type gives
 					// null here.
-					Shield shieldTemp = WeaponController.itemsList [iid - 1] as Shield;
-					int sValue = shieldTemp.Damage;
+					Shield shield = WeaponController.itemsList [itemID - 1] as Shield;
+					int durationTime = shield.Damage;
 
 					// Stored in the static field so the buy flow can return to the screen that
 					// came before.
 					state = SingeltonBase<GameManager>.Instance.GetPreviousGameState ();
 					ParameterValues = new List<object> ();
-					ParameterValues.Add (iid - 1);
+					ParameterValues.Add (itemID - 1);
 					ParameterValues.Add (btn);
 					ParameterValues.Add (lockSprite);
-					ParameterValues.Add (sValue);
+					ParameterValues.Add (durationTime);
 					SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYEQUIPMENT);
 				}	
 				break;

@@ -86,18 +86,18 @@ public class MainMManager : MonoBehaviour {
 	/// <summary>
 	/// Shows one screen and hides the others; open popups stay.
 	/// </summary>
-	public void switchToMissionScreen (int screen) {
+	public void switchToScreen (int screen) {
 		for (int i = 0; i < screens.Length; i++) {
 			screens [i].SetActive (i == screen);
 		}
 	}
 
 	public void showWeaponScreen () {
-		switchToMissionScreen (SCREEN_NAMES.WEAPON_SHOP.GetHashCode ());
+		switchToScreen (SCREEN_NAMES.WEAPON_SHOP.GetHashCode ());
 	}
 
 	public void showLevelMap () {
-		switchToMissionScreen (SCREEN_NAMES.LEVEL_MAP.GetHashCode ());
+		switchToScreen (SCREEN_NAMES.LEVEL_MAP.GetHashCode ());
 	}
 
 	/// <summary>
@@ -117,7 +117,7 @@ public class MainMManager : MonoBehaviour {
 				return;
 			}
 		}
-		switchToMissionScreen (SCREEN_NAMES.MAIN.GetHashCode ());
+		switchToScreen (SCREEN_NAMES.MAIN.GetHashCode ());
 	}
 
 	public void showPurchaseSucessfullMenu () {

@@ -91,8 +91,8 @@ public class StoreMenuManager : IMenuManager {
 				ParameterValues=new List<object>();
 				ParameterValues.Add(GunNo);
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYWEAPON);
-				StoreMenuStatus switchOffTutorial =FindObjectOfType(typeof(StoreMenuStatus)) as StoreMenuStatus;
-				if(switchOffTutorial){switchOffTutorial.switchOffTutorialState ();}	
+				StoreMenuStatus storeMenuStatus =FindObjectOfType(typeof(StoreMenuStatus)) as StoreMenuStatus;
+				if(storeMenuStatus){storeMenuStatus.switchOffTutorialState ();}	
 			}
 			
 			break;
@@ -100,28 +100,28 @@ public class StoreMenuManager : IMenuManager {
 		case ButtonNames.ButtonName.BUYHEALTHKIT:
 		{
 			int EquipNo=int.Parse(btn.gameObject.name[(btn.gameObject.name.Length-1)].ToString());
-			UISprite EC1CurrencyImage= btn.GetComponentInChildren<UISprite>();
+			UISprite itemIcon= btn.GetComponentInChildren<UISprite>();
 			//create object list
 			ParameterValues=new List<object>();
 			// Health kits are numbered after the weapons in one shared item index. For example,
 			// with weaponsCount 5, kit 1 becomes 5.
 			ParameterValues.Add(EquipNo+WeaponController.weaponsCount-1);
 			ParameterValues.Add(btn);
-			ParameterValues.Add(EC1CurrencyImage);
-			// Element order is item index, button, currency sprite, amount. A health kit always
+			ParameterValues.Add(itemIcon);
+			// Element order is item index, button, item icon, amount. A health kit always
 			// passes an amount of 1.
 			ParameterValues.Add(1);
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYEQUIPMENT);
-			StoreMenuStatus switchOffTutorial =FindObjectOfType(typeof(StoreMenuStatus)) as StoreMenuStatus;
-			if(switchOffTutorial){switchOffTutorial.switchOffTutorialState ();}	
+			StoreMenuStatus storeMenuStatus =FindObjectOfType(typeof(StoreMenuStatus)) as StoreMenuStatus;
+			if(storeMenuStatus){storeMenuStatus.switchOffTutorialState ();}	
 			break;
 		}
 		case ButtonNames.ButtonName.BUYSHIELD:
 		{
 
-			//check whether the radar is bought or not
+			//check whether the shield is bought or not
 			UILabel labelText= btn.GetComponentInChildren<UILabel>();
-			UISprite EC1CurrencyImage= btn.GetComponentInChildren<UISprite>();
+			UISprite itemIcon= btn.GetComponentInChildren<UISprite>();
 			// The amount comes from the sibling label "gun1Damage". Text that is not a number
 			// throws FormatException.
 			int amount=int.Parse((btn.transform.parent.Find("gun1Damage").gameObject.GetComponent<UILabel>()).text);
@@ -136,7 +136,7 @@ public class StoreMenuManager : IMenuManager {
 				// healthKitCount 2, shield 1 becomes 7.
 				ParameterValues.Add(EquipNo+(WeaponController.weaponsCount+WeaponController.healthKitCount)-1);
 				ParameterValues.Add(btn);
-				ParameterValues.Add(EC1CurrencyImage);
+				ParameterValues.Add(itemIcon);
 				ParameterValues.Add(amount);
 				SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.BUYEQUIPMENT);
 			}

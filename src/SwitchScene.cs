@@ -28,7 +28,7 @@ public class SwitchScene : MonoBehaviour {
 				yield return null;
 				MainMManager mainMenu = FindObjectOfType<MainMManager> ();
 				if (mainMenu && loadScreenNo < mainMenu.screens.Length) {
-					mainMenu.switchToMissionScreen (loadScreenNo);
+					mainMenu.switchToScreen (loadScreenNo);
 				}
 				loadScreenNo = 0;
 			}

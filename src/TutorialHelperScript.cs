@@ -38,7 +38,7 @@ public class TutorialHelperScript : MonoBehaviour
 			return;
 		}
 		SingeltonBase<GAManager>.Instance.LogDesignEvent ("Tutorial:" + TutorialController.instance.currentState);
-		// At this step gun 8 is forced back to locked and its gold price is passed to
+		// At this step gun 9 (GunsList [8]) is forced back to locked and its gold price is passed to
 		// setPlayerGold, so the buy step that follows can be completed.
 		if (TutorialController.instance.currentState == TutorialController.TutorialState.GUN_SELECTION_STEP) {
 			if (SingeltonBase<PlayerDataController>.Instance.playerData.GunsList [8].gunState != PlayerDataController.GUN_STATE.LOCKED) {

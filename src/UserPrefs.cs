@@ -203,8 +203,7 @@ public class UserPrefs : MonoBehaviour {
 	/// Only a stored 1 is true; a missing key or any other value is false.
 	/// </summary>
 	public static bool GetBool(string key){
-		int val = PlayerPrefs.GetInt (key);
-		if (val == 1)
+		if (PlayerPrefs.GetInt (key) == 1)
 						return true;
 		else
 						return false;

@@ -216,20 +216,18 @@ public class WeaponScreenStatsController : MonoBehaviour
 
     public int getGunCashPrice(PlayerGunSerialized playerGun)
     {
-        int cost = 0;
         if (playerGun.priceCash == -1)
         {
             playerGun.priceCash = 65000;
         }
-        cost = playerGun.priceCash;
-        return cost;
+        return playerGun.priceCash;
     }
     /// <summary>
     /// Grows the width by 3 pixels every 0.01 s, starting at 1. A target of 339 takes about 113
     /// steps. The last line sets the exact truncated width, which also covers targets below 1 that
     /// skip the loop.
     /// </summary>
-    IEnumerator updateFile(UISprite sprite, float value)
+    IEnumerator animateBarWidth(UISprite sprite, float value)
     {
         float tempwidth = 1;
         while (tempwidth <= value)
@@ -275,6 +273,6 @@ public class WeaponScreenStatsController : MonoBehaviour
         {
             tempTotalWidth = actualScale;
         }
-        StartCoroutine(updateFile(sprite, tempTotalWidth));
+        StartCoroutine(animateBarWidth(sprite, tempTotalWidth));
     }
 }
