@@ -19,7 +19,7 @@ public class CounterAnimation : MonoBehaviour {
 		isCounting = true;
 	}
 
-	public void StartCounter_1 (long target) {
+	public void StartCounter (long target) {
 		StartCounter (target, 0);
 	}
 

@@ -153,7 +153,7 @@ public class InventoryManager : MonoBehaviour {
 
 	void setBoosts () {
 		foreach (PlayerItemBoost boost in gameObject.GetComponentsInChildren<PlayerItemBoost> ()) {
-			boost.setBoostType (boost.boostType);
+			boost.disableIfOwned (boost.boostType);
 		}
 	}
 }

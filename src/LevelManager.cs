@@ -17,8 +17,8 @@ public class LevelManager : MonoBehaviour {
 		{
 			GameObject.Find( "titleLabel" ).GetComponent<UILabel>().text = UserPrefs.levelTitle.ToUpper();
 			// levelNo is one-based, so level 3 reads levels[2].
-			GameObject.Find( "lcashLabel" ).GetComponent<CounterAnimation>().StartCounter_1( levels[ UserPrefs.levelNo - 1 ].cash );
-			GameObject.Find( "lcoinLabel" ).GetComponent<CounterAnimation>().StartCounter_1( levels[ UserPrefs.levelNo - 1 ].skulls );
+			GameObject.Find( "lcashLabel" ).GetComponent<CounterAnimation>().StartCounter( levels[ UserPrefs.levelNo - 1 ].cash );
+			GameObject.Find( "lcoinLabel" ).GetComponent<CounterAnimation>().StartCounter( levels[ UserPrefs.levelNo - 1 ].skulls );
 		}
 		else if(gameObject.name=="LevelManager")
 		{

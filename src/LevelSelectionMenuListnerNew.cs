@@ -14,7 +14,7 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        UserPrefs.currentEnvironmentNo = 0;
+        UserPrefs.currentEnvironmentNo = MissionControler.ENVIRONMNET_ID.DUST_DAY.GetHashCode();
         RefreshStatus();
 	}
 
@@ -24,7 +24,7 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
     /// </summary>
     public void RefreshStatus() {
 
-        if (UserPrefs.currentUnlockedLevel == int.Parse(gameObject.name.ToString()))
+        if (UserPrefs.currentUnlockedLevel == int.Parse(gameObject.name))
         {
             SelectedSprite.SetActive(true);
         }
@@ -32,7 +32,7 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
             SelectedSprite.SetActive(false);
         }
 
-        if (int.Parse(gameObject.name.ToString()) > UserPrefs.currentUnlockedLevel)
+        if (int.Parse(gameObject.name) > UserPrefs.currentUnlockedLevel)
         {
             lockedSprite.SetActive(true);
             gameObject.GetComponent<BoxCollider>().enabled = false;
@@ -68,8 +68,8 @@ public class LevelSelectionMenuListnerNew : MonoBehaviour {
 
     public void OnClick()
     {
-		if (UserPrefs.currentUnlockedLevel >= int.Parse(gameObject.name.ToString())) {
-            UserPrefs.currentMissionNo = int.Parse(gameObject.name.ToString());
+		if (UserPrefs.currentUnlockedLevel >= int.Parse(gameObject.name)) {
+            UserPrefs.currentMissionNo = int.Parse(gameObject.name);
             UserPrefs.Save();
             script.switchToScreen(MainMManager.SCREEN_NAMES.INVENTORY.GetHashCode());
             SingeltonBase<GAManager>.Instance.LogDesignEvent("LevelSelectionMenu:Level" + UserPrefs.currentMissionNo + ":Selected");

@@ -25,30 +25,30 @@ public class ObjectPoolNew : MonoBehaviour
 		ObjectPoolNew.instance = this;
 		this.containerObject = new GameObject("ObjectPool");
 		this.pooledObjects = new List<GameObject>[this.objectPrefabs.Length];
-		int num = 0;
-		foreach (GameObject gameObject in this.objectPrefabs)
+		int prefabIndex = 0;
+		foreach (GameObject prefab in this.objectPrefabs)
 		{
-			this.pooledObjects[num] = new List<GameObject>();
-			int num2;
+			this.pooledObjects[prefabIndex] = new List<GameObject>();
+			int bufferAmount;
 			// A prefab with no matching amountToBuffer entry gets defaultBufferAmount copies, so
 			// three by default.
-			if (num < this.amountToBuffer.Length)
+			if (prefabIndex < this.amountToBuffer.Length)
 			{
-				num2 = this.amountToBuffer[num];
+				bufferAmount = this.amountToBuffer[prefabIndex];
 			}
 			else
 			{
-				num2 = this.defaultBufferAmount;
+				bufferAmount = this.defaultBufferAmount;
 			}
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < bufferAmount; j++)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject) as GameObject;
+				GameObject copy = UnityEngine.Object.Instantiate(prefab) as GameObject;
 				// Copies take the prefab name because PoolObject and GetObjectForType match by
 				// name, and Instantiate appends "(Clone)".
-				gameObject2.name = gameObject.name;
-				this.PoolObject(gameObject2);
+				copy.name = prefab.name;
+				this.PoolObject(copy);
 			}
-			num++;
+			prefabIndex++;
 		}
 	}
 
@@ -60,26 +60,26 @@ public class ObjectPoolNew : MonoBehaviour
 	{
 		for (int i = 0; i < this.objectPrefabs.Length; i++)
 		{
-			GameObject gameObject = this.objectPrefabs[i];
-			if (gameObject.name == objectType)
+			GameObject prefab = this.objectPrefabs[i];
+			if (prefab.name == objectType)
 			{
 				if (this.pooledObjects[i].Count > 0)
 				{
-					GameObject gameObject2 = this.pooledObjects[i][0];
+					GameObject pooled = this.pooledObjects[i][0];
 					this.pooledObjects[i].RemoveAt(0);
-					gameObject2.transform.parent = null;
-					gameObject2.transform.position = position;
-					gameObject2.SetActive(true);
-					return gameObject2;
+					pooled.transform.parent = null;
+					pooled.transform.position = position;
+					pooled.SetActive(true);
+					return pooled;
 				}
 				if (!onlyPooled)
 				{
 					Debug.Log("Not Pooled.......");
 					// The fresh instance takes the prefab name, as the pooled copies do, so PoolObject
 					// takes it back later.
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(this.objectPrefabs[i], position, this.objectPrefabs[i].transform.rotation) as GameObject;
-					gameObject3.name = gameObject.name;
-					return gameObject3;
+					GameObject created = UnityEngine.Object.Instantiate(this.objectPrefabs[i], position, this.objectPrefabs[i].transform.rotation) as GameObject;
+					created.name = prefab.name;
+					return created;
 				}
 				break;
 			}

@@ -11,12 +11,12 @@ public class OffMeshRendrers : MonoBehaviour
 		}
 		// GetComponentsInChildren also returns this object's own renderer, so it is disabled a
 		// second time.
-		Renderer[] componentsInChildren = base.gameObject.GetComponentsInChildren<Renderer>();
-		if (componentsInChildren != null)
+		Renderer[] renderers = base.gameObject.GetComponentsInChildren<Renderer>();
+		if (renderers != null)
 		{
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				componentsInChildren[i].enabled = false;
+				renderers[i].enabled = false;
 			}
 		}
 	}

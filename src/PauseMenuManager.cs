@@ -28,7 +28,7 @@ public class PauseMenuManager : MonoBehaviour
     #endregion
 
     /// <summary>
-    /// This is never called in the shown code; the pause screen does not register itself.
+    /// Nothing calls this; the pause screen does not register itself.
     /// </summary>
     private void sendReferenceToMenuManager()
     {

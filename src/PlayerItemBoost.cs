@@ -32,23 +32,23 @@ public class PlayerItemBoost : MonoBehaviour {
     /// Any boost already owned on PlayerData is shown as taken and made unclickable. Boosts that
     /// are not owned leave the item as it is.
     /// </summary>
-    public void setBoostType(InventoryManager.BOOST_TYPES id) {
-        if (id == InventoryManager.BOOST_TYPES.INFINITE_BULLETS && SingeltonBase<PlayerDataController>.Instance.playerData.isInfiniteBullets) {
+    public void disableIfOwned(InventoryManager.BOOST_TYPES type) {
+        if (type == InventoryManager.BOOST_TYPES.INFINITE_BULLETS && SingeltonBase<PlayerDataController>.Instance.playerData.isInfiniteBullets) {
             disable();
         }
-        else if (id == InventoryManager.BOOST_TYPES.AUTO_AIM && SingeltonBase<PlayerDataController>.Instance.playerData.isAutoAim) {
+        else if (type == InventoryManager.BOOST_TYPES.AUTO_AIM && SingeltonBase<PlayerDataController>.Instance.playerData.isAutoAim) {
             disable();
         }
-        else if(id ==  InventoryManager.BOOST_TYPES.DOUBLE_CASH && SingeltonBase<PlayerDataController>.Instance.playerData.isDoubleCash) {
+        else if(type ==  InventoryManager.BOOST_TYPES.DOUBLE_CASH && SingeltonBase<PlayerDataController>.Instance.playerData.isDoubleCash) {
             disable();
         }
-        else if(id == InventoryManager.BOOST_TYPES.FIFTY_DAMAGE && SingeltonBase<PlayerDataController>.Instance.playerData.isfiftyPercentDamage) {
+        else if(type == InventoryManager.BOOST_TYPES.FIFTY_DAMAGE && SingeltonBase<PlayerDataController>.Instance.playerData.isfiftyPercentDamage) {
             disable();
         }
-        else if(id == InventoryManager.BOOST_TYPES.NO_RELOAD && SingeltonBase<PlayerDataController>.Instance.playerData.isNoReload) {
+        else if(type == InventoryManager.BOOST_TYPES.NO_RELOAD && SingeltonBase<PlayerDataController>.Instance.playerData.isNoReload) {
             disable();
         }
-        else if(id == InventoryManager.BOOST_TYPES.THIRTY_FIRE_RATE && SingeltonBase<PlayerDataController>.Instance.playerData.isFireRatethirty) {
+        else if(type == InventoryManager.BOOST_TYPES.THIRTY_FIRE_RATE && SingeltonBase<PlayerDataController>.Instance.playerData.isFireRatethirty) {
             disable();
         }
     }

@@ -24,12 +24,12 @@ public class ZombiesController : MonoBehaviour
 			// currentMissionID is one-based here, so MiniMissions[0] is mission 1; a value of zero
 			// or less throws.
 			this.MiniMissions[currentMissionID - 1].enabled = true;
-			MiniMission component = this.MiniMissions[currentMissionID - 1].gameObject.GetComponentInParent<MiniMission>();
+			MiniMission miniMission = this.MiniMissions[currentMissionID - 1].gameObject.GetComponentInParent<MiniMission>();
 			// Ground enemies are only activated on mission two, and only if a MiniMission sits on
 			// or above the collider.
-			if (UserPrefs.currentMissionNo == 2 && component)
+			if (UserPrefs.currentMissionNo == 2 && miniMission)
 			{
-				component.activeOnGroundEnemies();
+				miniMission.activeOnGroundEnemies();
 			}
 		}
 	}

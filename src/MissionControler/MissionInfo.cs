@@ -45,7 +45,7 @@ namespace MissionControler {
 		
 		public string missionDescription;
 		/// <summary>
-		/// Filled from the constructor parameter GunSpriteName.
+		/// Filled from the constructor parameter dinoNames.
 		/// </summary>
 		public EnemyEnums.Name[] DinoNames;
 		public string[] Targets;
@@ -57,7 +57,7 @@ namespace MissionControler {
 		                   EnemyFireRateLevel fireRateLevel, bool isNavigationActive, MissionTime time, 
 		                   bool successUponTimeEnd, 
 		                   int gold, int cashToEarn, int energyToConsume, int[] recommendedWeapons, int xpToEarn, string image,
-		                   bool isObjective, string missionDescription, MISSION_DIFFICULTY mission_difficulty ,EnemyEnums.Name[] GunSpriteName  , string[] targets  )
+		                   bool isObjective, string missionDescription, MISSION_DIFFICULTY mission_difficulty ,EnemyEnums.Name[] dinoNames  , string[] targets  )
 		{
 			this.name = name;
 			this.totalTime = totalTime;
@@ -78,7 +78,7 @@ namespace MissionControler {
 			this.missionDescription = missionDescription;
 			this.mission_difficulty = mission_difficulty ;
 			this.isObjective = isObjective;
-			this.DinoNames = GunSpriteName;
+			this.DinoNames = dinoNames;
 			this.Targets = targets;
 
 		}
