@@ -44,9 +44,6 @@ namespace MissionControler {
 		public bool isCivilianRescueLevel;
 		
 		public string missionDescription;
-		/// <summary>
-		/// Filled from the constructor parameter dinoNames.
-		/// </summary>
 		public EnemyEnums.Name[] DinoNames;
 		public string[] Targets;
 		/// <summary>
